@@ -1,0 +1,24 @@
+using UnityEngine;
+using DG.Tweening;
+
+public class Level044CodeLock : Keyboard
+{
+    public SpriteRenderer openedDoor;
+    public Collider2D card;
+    public Collider2D lamp;
+    
+
+    /// <summary>
+    /// Card and lamp are disabled before the base handler runs so they take no more taps.
+    /// </summary>
+    public override void OnCorrectPassword()
+    {
+        AudioManager.Instance.PlaySound("Unlock");
+        card.enabled = false;
+        lamp.enabled = false;
+        openedDoor.DOFade(1, 0.5f);
+        base.OnCorrectPassword();
+        // Hidden after base.OnCorrectPassword so the base logic runs while the lock is active.
+        gameObject.SetActive(false);
+    }
+}

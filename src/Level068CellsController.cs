@@ -1,0 +1,54 @@
+using DG.Tweening;
+using UnityEngine;
+
+public class Level068CellsController : MonoBehaviour
+{
+    public GameObject key;
+    public Transform windowBack;
+    public SpriteRenderer shadow, locker;
+    public LocationController controller;
+    [SerializeField] private Level068Cell[] cells;
+    public Level068Block[] blocks;
+    private const int sizeFiledX = 2, sizeFiledY = 10;
+    /// <summary>
+    /// Indexed [y, x]; cells must be serialized row-major with 20 entries.
+    /// </summary>
+    public Level068Cell[,] cellsSquare = new Level068Cell[sizeFiledY, sizeFiledX];
+
+    private void Start()
+    {
+        for (int y = 0; y < sizeFiledY; y++)
+            for (int x = 0; x < sizeFiledX; x++)
+                cellsSquare[y, x] = cells[y * sizeFiledX + x];
+        key.GetComponent<Entity>().onUse.AddAction(() =>
+        {
+            AudioManager.Instance.PlaySound("Unlock");
+            locker.transform.DOShakeScale(0.1f, 0.1f, 10).OnComplete(() =>
+            {
+                // Uses the locker's localPosition.x as the Y base.
+                locker.transform.DOLocalMoveY(locker.transform.localPosition.x - 1, 0.5f);
+                locker.DOFade(0, 0.3f).SetDelay(0.1f);
+                controller.CompleteLevel(true);
+            });
+        });
+    }
+
+    public Level068Cell GetCell(int x, int y)
+    {
+        // Null for out-of-range coordinates; callers test for null before use.
+        if (y >= 0 && y < sizeFiledY && x >= 0 && x < sizeFiledX) return cellsSquare[y, x];
+        return null;
+    }
+
+    /// <summary>
+    /// Freezes all blocks so the key block cannot be moved back after release.
+    /// </summary>
+    public void Complete()
+    {
+        for (int i = 0; i < blocks.Length; ++i) blocks[i].Deactivate();
+        AudioManager.Instance.PlaySound("Magic");
+        key.SetActive(true);
+        windowBack.DOLocalMoveY(8, 1f);
+        shadow.DOFade(0, 1f).OnComplete(() => windowBack.parent.gameObject.SetActive(false));
+    }
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+using DG.Tweening;
+
+/// <summary>
+/// Visual segment between two points that credits its cell, if any, when lit.
+/// </summary>
+public class Level094Line : MonoBehaviour
+{
+    public Level094Cell cell;
+
+    private SpriteRenderer lineSprite;
+
+    void Start()
+    {
+        lineSprite = GetComponent<SpriteRenderer>();
+    }
+
+    public void Activate()
+    {
+        // The cell is credited after the fade ends, so a victory check made during the fade will
+        // not yet see this line.
+        lineSprite.DOFade(1f, 0.1f).OnComplete(()=>
+        {
+            // Lines without a cell are still traceable but count toward nothing.
+            if (cell != null)
+                cell.AddLine();
+        });
+        AudioManager.Instance.PlaySound("Tap");
+    }
+
+    public void ResetLine()
+    {
+        lineSprite.color = new Color(1f, 1f, 1f, 0);
+    }
+} 

@@ -1,0 +1,41 @@
+using UnityEngine;
+using DG.Tweening;
+
+/// <summary>
+/// Lock board. Closing it restores the button and the keyboard, and also the lighter if one is
+/// assigned.
+/// </summary>
+public class Level097Board : TapBehaviour
+{
+    public Level097Button button;
+    public Collider2D lighter;
+    public Collider2D keyboard;
+
+    private Collider2D boardCollider;
+
+
+    void Start()
+    {
+        boardCollider = GetComponent<Collider2D>();
+    }
+
+    public override void OnTap(Vector2 tapPosition)
+    {
+        gameObject.SetActive(false);
+        button.ActivateCollider();
+        AudioManager.Instance.PlaySound("Tap");
+        // The lighter may be unassigned. It is checked for null on both enable and disable.
+        if (lighter != null)
+            lighter.enabled = true;
+        keyboard.enabled = true;
+    }
+
+    /// <summary>
+    /// Stops further taps once the code has been accepted.
+    /// </summary>
+    public void Deactivate()
+    {
+        boardCollider.enabled = false;
+        enabled = false;
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// NotDetermined is 0, the default value.
+/// </summary>
+public enum OSNotificationPermission
+{
+    NotDetermined,
+    Denied,
+    Authorized
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// UI windows a character can show.
+/// </summary>
+public enum UICharacterWindows
+{
+    messageWindow,
+    rateWindow
+}
