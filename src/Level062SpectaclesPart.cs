@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using DG.Tweening;
 
 /// <summary>
 /// A draggable glass; a figure counts as found when both glasses rest over the same one.

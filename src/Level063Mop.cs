@@ -16,6 +16,12 @@ public class Level063Mop : TapBehaviour
 	{
         mopCollider = GetComponent<Collider2D>();
         e = GetComponent<Entity>();
+        // The magnet used on the lifted mop makes the magnet-mop.
+        magnet.onUse.AddAction(() =>
+        {
+            magnetMop.SetActive(true);
+            gameObject.SetActive(false);
+        });
 	}
 
     public override void OnTap(Vector2 tapPosition)
