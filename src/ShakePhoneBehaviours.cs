@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Once armed (Start, or Activate), counts jolts: frames where the magnitude of
-/// Input.acceleration changes by shakeThreshold or more. shakeCount jolts complete the shake.
+/// Once armed (Start, or Activate), counts jolts: frames where Input.acceleration changes by
+/// shakeThreshold or more. shakeCount jolts complete the shake.
 /// </summary>
 public class ShakePhoneBehaviours : MonoBehaviour
 {
@@ -12,7 +12,7 @@ public class ShakePhoneBehaviours : MonoBehaviour
 
 	bool isArmed;
 	int jolts;
-	float lastMagnitude;
+	Vector3 lastAcceleration;
 
 	public virtual void Start()
 	{
@@ -23,16 +23,16 @@ public class ShakePhoneBehaviours : MonoBehaviour
 	{
 		isArmed = true;
 		jolts = 0;
-		lastMagnitude = Input.acceleration.magnitude;
+		lastAcceleration = Input.acceleration;
 	}
 
 	void Update()
 	{
 		if (!isArmed) return;
 
-		float magnitude = Input.acceleration.magnitude;
-		if (Mathf.Abs(magnitude - lastMagnitude) >= shakeThreshold) jolts++;
-		lastMagnitude = magnitude;
+		Vector3 acceleration = Input.acceleration;
+		if ((acceleration - lastAcceleration).magnitude >= shakeThreshold) jolts++;
+		lastAcceleration = acceleration;
 		if (jolts < shakeCount) return;
 
 		isArmed = false;
