@@ -74,9 +74,7 @@ public class Level035CodePaper : TapBehaviour
 
 	public void ChangeState(bool active)
 	{
-		// Flips on every call, whatever the argument; this toggles taps, but a call from the lock
-		// with false flips it as well, which can make the next tap repeat the current state.
-		isHide = !isHide;
+		isHide = !active;
 		hide.GetComponent<SpriteRenderer>().enabled = !active;
 		hide.GetComponent<Collider2D>().enabled = !active;
 		open.GetComponent<SpriteRenderer>().enabled = active;

@@ -15,13 +15,6 @@ public class Level039Knob : MonoBehaviour
     void Start()
     {
         GetComponent<RotateBehaviour>().onRequired.AddAction(KnobTurn);
-    }
-
-    /// <summary>
-    /// Subscribes in OnEnable, so each re-enable adds the handler again and counts covers twice.
-    /// </summary>
-    void OnEnable()
-    {
         cover1.GetComponent<DragBehaviours>().onComplete.AddAction(CoverOpen);
         cover2.GetComponent<DragBehaviours>().onComplete.AddAction(CoverOpen);
     }
