@@ -51,8 +51,6 @@ public class Level042Chain : MonoBehaviour
         }
         indicator.enabled = true;
         isChainComplete = true;
-        // Each completed chain rechecks all chains, so the last one to light triggers victory.
-        controller.CheckVictory();
     }
 
     void Fade()

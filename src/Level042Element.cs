@@ -34,6 +34,8 @@ public class Level042Element : TapBehaviour
             for (int i = 0; i < Chains.Length; i++) {
                 Chains[i].Check();
             }
+            // Victory is checked once every chain of this element has been rechecked.
+            Chains[0].controller.CheckVictory();
         }
     }
 
