@@ -24,6 +24,8 @@ public class Level076Button : TapBehaviour
         controller.PauseButtons();
         shaft.DoStep();
         secondShaft.DoStep();
+        // Checked once both shafts have stepped, so a win never leaves the second one off 0.
+        controller.CheckVictory();
         AudioManager.Instance.PlaySound("Tap");
     }
 

@@ -22,8 +22,7 @@ public class Level076Controller : MonoBehaviour
     }
 
     /// <summary>
-    /// Called only when a shaft reaches state 0; the level is won once every shaft is at 0
-    /// together.
+    /// Called after each tap's steps; the level is won once every shaft is at 0 together.
     /// </summary>
     public void CheckVictory()
     {

@@ -39,11 +39,5 @@ public class Level076Shaft : MonoBehaviour
                 transform.DOLocalMoveY(-0.25f, 0.5f);
                 break;
         }
-
-        // Victory is only checked on the step that lands on 0.
-        if(state == 0)
-        {
-            controller.CheckVictory();
-        }
     }
 }

@@ -114,6 +114,19 @@ public class Levels071To080
 	}
 
 	[Fact]
+	public void Level076_NoWinWhileTheSecondShaftStepsOffZero()
+	{
+		Level(76);
+		var k = Go<Level076Controller>("Ctl"); k.skeleton = Off(Go<BoxCollider2D>("Skel", 2, -1, 1));
+		k.shafts = new[] { Go<Level076Shaft>("S0", -1, 0), Go<Level076Shaft>("S1", 1, 0) };
+		k.shafts[0].state = 3; foreach (var s in k.shafts) s.controller = k;
+		var b = Go<Level076Button>("Btn", 0, 1, 1); b.shaft = k.shafts[0]; b.secondShaft = k.shafts[1]; b.controller = k; k.buttons = new[] { b };
+		Open();
+		Tap(0, 1);
+		Assert.False(GameObject.Find("Skel").GetComponent<Collider2D>().enabled);
+	}
+
+	[Fact]
 	public void Level077_CoverClockMirrorSwapBooks()
 	{
 		var c = Level(77);
