@@ -17,14 +17,11 @@ public class Level094Line : MonoBehaviour
 
     public void Activate()
     {
-        // The cell is credited after the fade ends, so a victory check made during the fade will
-        // not yet see this line.
-        lineSprite.DOFade(1f, 0.1f).OnComplete(()=>
-        {
-            // Lines without a cell are still traceable but count toward nothing.
-            if (cell != null)
-                cell.AddLine();
-        });
+        // The cell is credited at once, so the victory check on the finish point sees this line.
+        lineSprite.DOFade(1f, 0.1f);
+        // Lines without a cell are still traceable but count toward nothing.
+        if (cell != null)
+            cell.AddLine();
         AudioManager.Instance.PlaySound("Tap");
     }
 

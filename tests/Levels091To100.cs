@@ -70,7 +70,7 @@ public class Levels091To100
 		var bd = Go<Level094Board>("Board", 0, 2, 4); bd.controller = c; bd.doors = Sr("Doors"); bd.redLight = Sr("Red"); bd.finishLight = Sr("Finish"); bd.barrel = br; bd.swithBtn = sw;
 		var b = Go<Level094Button>("Button", 0, -5, 1); b.board = bd.gameObject; b.cover = Sr("Cover"); b.barrel = br; b.swithBtn = sw; bd.button = b;
 		var cell = Go<Level094Cell>("Cell", 0, 3, 0, bd.gameObject); cell.needLines = 1; cell.text = Go<TextMesh>("Text"); cell.electroLight = Sr("Light"); cell.controller = bd;
-		bd.lines = new[] { Go<Level094Line>("L0", -0.5f, 0, 0, bd.gameObject), Go<Level094Line>("L1", 0.5f, 0, 0, bd.gameObject) }; bd.lines[0].cell = cell;
+		bd.lines = new[] { Go<Level094Line>("L0", -0.5f, 0, 0, bd.gameObject), Go<Level094Line>("L1", 0.5f, 0, 0, bd.gameObject) }; bd.lines[1].cell = cell;
 		bd.cells = new[] { cell }; bd.points = new Level094Point[3]; sw.colliders = new Collider2D[3];
 		for (int i = 0; i < 3; i++)
 		{
@@ -82,7 +82,7 @@ public class Levels091To100
 		Open();
 		Drag(-3, -3, -1, -3); Tap(3, -3); Tap(0, -5);
 		Player.PointerDown(new Vector2(-1, 2)); Player.PointerMove(new Vector2(0, 2)); Player.Wait(0.2f);
-		Player.PointerMove(new Vector2(1, 2)); Player.PointerUp(new Vector2(1, 2)); Player.Wait(2.5f);
+		Player.PointerMove(new Vector2(1, 2)); Player.Wait(2.5f);
 		Assert.True(Done);
 	}
 
