@@ -140,10 +140,10 @@ public class CoreTests
 		Assert.False(keypad.activeSelf);
 		Tap(0, 0);
 		Assert.True(keypad.activeSelf);
-		Player.Click("Key2"); Player.Click("Key4");
+		Type("24");
 		Assert.True(keypad.activeSelf);
 		Assert.False(Done);
-		Player.Click("Key4"); Player.Click("Key2");
+		Type("42");
 		Assert.False(keypad.activeSelf);
 		Assert.True(Done);
 	}

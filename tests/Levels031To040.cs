@@ -5,8 +5,6 @@ using static Play;
 
 public class Levels031To040
 {
-	static void Type(string code) { foreach (char k in code) Assert.True(Player.Click("Key" + k)); }
-
 	[Fact]
 	public void Level031_HangThePictureAndSpotTenDifferences()
 	{

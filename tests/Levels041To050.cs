@@ -87,7 +87,7 @@ public class Levels041To050
 		lk.card = card.GetComponent<Collider2D>(); lk.lamp = lamp.GetComponent<Collider2D>();
 		Open();
 		Tap(-2, -3); for (int i = 0; i < 4; i++) Tap(2, -3, 10.5f);
-		Tap(0, -6); foreach (var k in "1546") Player.Click("Key" + k);
+		Tap(0, -6); Type("1546");
 		Assert.True(Done);
 	}
 
@@ -136,7 +136,7 @@ public class Levels041To050
 		Player.PointerDown(new Vector2(3, -6)); Player.PointerMove(new Vector2(0, 2)); Player.Frame();
 		Assert.True(GameObject.Find("N1").GetComponent<SpriteRenderer>().enabled);
 		Player.PointerUp(new Vector2(0, 2)); Player.Wait(1);
-		Tap(0, -8); foreach (var k in "3071") Player.Click("Key" + k);
+		Tap(0, -8); Type("3071");
 		Assert.True(Done);
 	}
 

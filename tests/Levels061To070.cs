@@ -137,7 +137,7 @@ public class Levels061To070
 		tk.open = cu.GetComponent<Collider2D>(); tk.close = tk.GetComponent<Collider2D>(); tk.cod = cl.GetComponent<Collider2D>(); cl.colliders = new[] { tk.close };
 		Open();
 		Tap(-3, 4); Drag(-0.4f, 4, 0.4f, 4); Tap(3, 4); Tap(0, 1); Tap(0, -4);
-		foreach (var k in "2580") Player.Click("Key" + k);
+		Type("2580");
 		Assert.True(Done);
 	}
 

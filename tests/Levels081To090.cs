@@ -34,7 +34,7 @@ public class Levels081To090
 		Drag(-3, 0, 0, 3);
 		Assert.True(GameObject.Find("Button").GetComponent<Collider2D>().enabled);
 		Tap(3, 0);
-		foreach (var d in "4071") Player.Click("Key" + d);
+		Type("4071");
 		Player.Wait(1);
 		Assert.True(Done);
 	}

@@ -4,8 +4,6 @@ using static Play;
 
 public class Levels091To100
 {
-	static void Type(string code) { foreach (char k in code) Assert.True(Player.Click("Key" + k)); }
-
 	[Fact]
 	public void Level091_PaintPaperFootprintCode()
 	{

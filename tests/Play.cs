@@ -74,5 +74,11 @@ public static class Play
 		Player.Wait(wait);
 	}
 
+	/// <summary>Types a code on the keypad.</summary>
+	public static void Type(string code)
+	{
+		foreach (char k in code) Assert.True(Player.Click("Key" + k));
+	}
+
 	public static bool Done => GameManager.IsLevelCompleted(id);
 }
