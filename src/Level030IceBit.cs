@@ -12,7 +12,6 @@ public class Level030IceBit : MonoBehaviour {
 
     void Start() {
         bitEntity = GetComponent<Entity>();
-        // Rest position matches the hammer's, since both tools share a start spot.
         bitEntity.startPosition = new Vector3(1.25f, -2.15f, -0.07f);
         bitEntity.minDistanceToUse = 1.5f;
         bitEntity.IsDestroy = false;
@@ -26,15 +25,16 @@ public class Level030IceBit : MonoBehaviour {
         // Starts 1.5 above the target and drops to 0.5 above it, a 1.0 strike.
         transform.position = new Vector3(bitEntity.GetUsedObject().position.x, bitEntity.GetUsedObject().position.y + 1.5f, -0.07f);
 
-        transform.DOLocalMoveY(bitEntity.GetUsedObject().position.y + 0.5f, 0.3f).OnComplete(() => {
+        transform.DOMoveY(bitEntity.GetUsedObject().position.y + 0.5f, 0.3f).OnComplete(() => {
             AudioManager.Instance.PlaySound("IceBreak");
 
             bitEntity.GetUsedObject().GetComponent<SpriteRenderer>().DOFade(1f, 0.3f);
 
             GetComponent<Collider2D>().enabled = true;
 
-            // The shared counter hits zero when the last small piece goes to either tool, so this
-            // tool then switches both.
+            // The shared counter hits zero when the last strike of either tool lands, so this tool
+            // then switches both.
+            block.smallPieces -= 1;
             if(block.smallPieces <= 0) {
                 ChangePieces();
                 iceHammer.GetComponent<Level030IceHammer>().DeactivateHammer();
@@ -43,8 +43,6 @@ public class Level030IceBit : MonoBehaviour {
 
         // The piece is dropped from both tools' target lists so neither can hit it again.
         bitEntity.objects.Remove(bitEntity.GetUsedObject());
-        // Decremented right away, before the strike animation ends.
-        block.smallPieces -= 1;
         iceHammer.GetComponent<Entity>().objects.Remove(bitEntity.GetUsedObject());
     }
 
@@ -71,7 +69,7 @@ public class Level030IceBit : MonoBehaviour {
 
         transform.position = new Vector3(bitEntity.GetUsedObject().position.x, bitEntity.GetUsedObject().position.y + 1.5f, -0.07f);
 
-        transform.DOLocalMoveY(bitEntity.GetUsedObject().position.y + 0.5f, 0.3f).OnComplete(() => {
+        transform.DOMoveY(bitEntity.GetUsedObject().position.y + 0.5f, 0.3f).OnComplete(() => {
             GetComponent<Collider2D>().enabled = true;
 
             AudioManager.Instance.PlaySound("IceBreak");

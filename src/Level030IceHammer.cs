@@ -13,7 +13,7 @@ public class Level030IceHammer : MonoBehaviour {
 
     void Start() {
         hammerentity = GetComponent<Entity>();
-        hammerentity.startPosition = new Vector3(1.25f, -2.15f, -0.07f);
+        hammerentity.startPosition = new Vector3(4f, -2.15f, -0.07f);
         hammerentity.minDistanceToUse = 1.5f;
         hammerentity.IsDestroy = false;
 
@@ -21,9 +21,6 @@ public class Level030IceHammer : MonoBehaviour {
     }
 
     private void ChopIce() {
-        // Decremented before the swing, so the zero check after it sees this hit.
-        block.smallPieces -= 1;
-
         GetComponent<Collider2D>().enabled = false;
 
         // Placed 0.75 left and 0.45 above the target, then swung 45 degrees and back over 0.6
@@ -37,7 +34,8 @@ public class Level030IceHammer : MonoBehaviour {
 
                 GetComponent<Collider2D>().enabled = true;
 
-                // Exact zero check; pieces the chisel breaks lower the same counter.
+                // Counted when the swing lands; pieces the chisel breaks lower the same counter.
+                block.smallPieces -= 1;
                 if(block.smallPieces == 0) {
                     bit.ChangePieces();
 

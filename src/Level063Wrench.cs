@@ -33,6 +33,7 @@ public class Level063Wrench : MonoBehaviour
         transform.DORotate(new Vector3(0f, 0f, 0f), 0.6f).OnComplete(()=> 
         {
             wrenchEntity.GetUsedObject().gameObject.SetActive(false);
+            wrenchEntity.objects.Remove(wrenchEntity.GetUsedObject());
             untightenedNuts++;
             // 4 must equal the truck's nut count, or the key never appears.
             if (untightenedNuts == 4)

@@ -34,8 +34,8 @@ public class Level068Block : FreeDragBehaviours
         }
         else if (prePos.y < transform.position.y)
         {
-            // The cell below the block's lowest cell is yPos - blockSize.
-            Level068Cell down = controller.GetCell(xPos, yPos - blockSize);
+            // The cell past the block's other end is yPos - blockSize, or yPos - 1 if blockSize is 0.
+            Level068Cell down = controller.GetCell(xPos, yPos - (blockSize == 0 ? 1 : blockSize));
             if (down != null && down.cellState == Level068Cell.CellState.ACTIVE && down.IsEmpty())
                 if (Mathf.Abs(down.transform.position.y - transform.position.y) < 0.3f) yPos--;
         }

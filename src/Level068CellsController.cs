@@ -25,8 +25,7 @@ public class Level068CellsController : MonoBehaviour
             AudioManager.Instance.PlaySound("Unlock");
             locker.transform.DOShakeScale(0.1f, 0.1f, 10).OnComplete(() =>
             {
-                // Uses the locker's localPosition.x as the Y base.
-                locker.transform.DOLocalMoveY(locker.transform.localPosition.x - 1, 0.5f);
+                locker.transform.DOLocalMoveY(locker.transform.localPosition.y - 1, 0.5f);
                 locker.DOFade(0, 0.3f).SetDelay(0.1f);
                 controller.CompleteLevel(true);
             });

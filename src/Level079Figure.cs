@@ -27,12 +27,11 @@ public class Level079Figure : MonoBehaviour
 
     void OnEndDrag()
     {
-        // Only Y is tested, against a 0.2 tolerance that mixes the target's world Y with this
-        // object's local Y; for example, 1.15 against 1.0 snaps.
-        if (System.Math.Abs(boardPosition.position.y - transform.localPosition.y) < 0.2f)
+        // Only Y is tested, in world space, against a 0.2 tolerance; for example, 1.15 against 1.0 snaps.
+        if (System.Math.Abs(boardPosition.position.y - transform.position.y) < 0.2f)
         {
             partCollider.enabled = false;
-            transform.localPosition = boardPosition.position;
+            transform.position = boardPosition.position;
             AudioManager.Instance.PlaySound("Tap");
             controller.AddFigure();
         }

@@ -47,10 +47,12 @@ public class Level094Cell : MonoBehaviour
     }
 
     /// <summary>
-    /// The light is set instantly rather than tweened so a reset takes effect at once.
+    /// The light is set instantly rather than tweened, and a fade still running is stopped, so a
+    /// reset takes effect at once.
     /// </summary>
     public void ResetCell()
     {
+        electroLight.DOKill();
         electroLight.color = new Color(1f, 1f, 1f, 0f);
         linesAdded = 0;
         text.text = needLines.ToString();

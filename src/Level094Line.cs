@@ -27,6 +27,8 @@ public class Level094Line : MonoBehaviour
 
     public void ResetLine()
     {
+        // A fade still running from the last step is stopped, so the line stays dark after a reset.
+        lineSprite.DOKill();
         lineSprite.color = new Color(1f, 1f, 1f, 0);
     }
 } 

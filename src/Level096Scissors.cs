@@ -34,7 +34,7 @@ public class Level096Scissors : MonoBehaviour
         // animation.
         scissorsCollider.enabled = false;
         transform.DOMove(scissorsFinishPos.position, 0.3f);
-        transform.DORotate(scissorsFinishPos.position, 0.3f).OnComplete(() =>
+        transform.DORotate(scissorsFinishPos.eulerAngles, 0.3f).OnComplete(() =>
         {
             AudioManager.Instance.PlaySound("Scissors");
             // The blade closes, and then the bag opens and the smoke and flour appear.

@@ -163,7 +163,7 @@ public class Levels021To030
 	{
 		var c = Level(30);
 		var block = Go<Level030IceBlock>("IceBlock", -3, 3); block.smallPieces = 2;
-		var board = block.board = Go("Board");
+		var board = block.board = Go("Board", 0, 0.4f); // 0.4 up, as the chisel's spot and rest point imply
 		var cut = Off(Go<Level030Key>("Cutter", -3, -4, 1)); cut.gameObject.AddComponent<Entity>().objects.Add(Go("Lock", 0, -4).transform);
 		cut.openedDoor = Sr("Door"); cut.shadow = Sr("Shadow"); cut.lockElements = new[] { Sr("Chain") }; cut.controller = c; block.cutter = cut.GetComponent<Collider2D>();
 		block.bigPieces = new[] { Go<SpriteRenderer>("Big0", -2, 2, 0, board).transform, Go<SpriteRenderer>("Big1", 1, 2, 0, board).transform };
@@ -177,10 +177,14 @@ public class Levels021To030
 		Open();
 		Tap(3, 3);
 		Drag(3, 4.5f, -3, 3);
-		Drag(4, -2.55f, -2, 0);
-		Drag(1.25f, -2.55f, 1, 0);
-		Drag(1, 0.5f, -2, 2);
-		Drag(-2, 2.5f, 1, 2, 1.5f);
+		Drag(4, -2.15f, 4, -4); // a missed hammer goes back to its own spot, not onto the chisel
+		Assert.Equal(4f, GameObject.Find("Hammer").transform.position.x, 3);
+		Drag(4, -2.15f, -2, 0.4f, 0); // hammer and chisel strike at once: the big pieces are added once
+		Drag(1.25f, -2.15f, 1, 0.4f);
+		var ch = GameObject.Find("Chisel").transform; Assert.Equal(0.9f, ch.position.y, 3); // the chisel stops 0.5 above the piece
+		Drag(1, 0.9f, -2, 2.4f);
+		Assert.Equal(2.9f, ch.position.y, 3);
+		Drag(-2, 2.9f, 1, 2.4f, 1.5f);
 		Drag(-3, -4, 0, -4);
 		Assert.True(Done);
 	}

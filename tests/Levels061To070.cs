@@ -64,9 +64,9 @@ public class Levels061To070
 		Open();
 		Tap(-3, 5); Tap(-3, 3); Tap(3, 5); Tap(0, 3); Drag(3, 3, 0, 0.45f); Drag(2, -3, -3, -1);
 		Drag(3, -6, 0, -6);
-		foreach (var x in new[] { -4, -2, 2, 4 }) Drag(0, -1.5f, x, -4, 1.5f);
+		foreach (var x in new[] { -4, -4, -2, 2, 4 }) Drag(0, -1.5f, x, -4, 1.5f);
 		Drag(4, 1, -4, 1);
-		Assert.True(Done);
+		Assert.True(Done); Assert.Null(GameObject.Find("N4"));
 	}
 
 	[Fact]
@@ -151,14 +151,14 @@ public class Levels061To070
 		Level068Block Block(int y, bool key)
 		{
 			var b = Go<Level068Block>("Block", -0.5f, 4.5f - y, 0.8f, w); b.yPos = y; b.points = new[] { Go("Point", 0, 0, 0, b.gameObject).transform };
-			Set(b, "blockWithKey", key); Set(b, "controller", cc); Set(b, "blockSize", 1); return b;
+			Set(b, "blockWithKey", key); Set(b, "controller", cc); Set(b, "blockSize", key ? 1 : 0); return b;
 		}
 		cc.blocks = new[] { Block(7, true), Block(9, false) };
 		cc.key = Go("Key", 3, 0, 0.5f); cc.key.AddComponent<Entity>().objects.Add(Go("LockerT", 3, 4).transform); cc.key.SetActive(false);
-		cc.shadow = Sr("Shadow"); cc.locker = Sr("Locker"); cc.controller = c; Set(cc, "cells", cells);
+		cc.shadow = Sr("Shadow"); cc.locker = Sr("Locker", 3, 4); cc.controller = c; Set(cc, "cells", cells);
 		Open();
-		Drag(-0.5f, -4.5f, 0.5f, -4.5f); Drag(-0.5f, -2.5f, -0.5f, -4.5f, 1.2f); Drag(3, 0, 3, 4);
-		Assert.True(Done);
+		Drag(-0.5f, -4.5f, -0.5f, -4.3f); Drag(-0.5f, -4.5f, 0.5f, -4.5f); Drag(-0.5f, -2.5f, -0.5f, -4.5f, 1.2f); Drag(3, 0, 3, 4);
+		Assert.True(Done); Assert.Equal(3, GameObject.Find("Locker").transform.localPosition.y, 2);
 	}
 
 	[Fact]

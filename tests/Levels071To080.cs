@@ -173,7 +173,7 @@ public class Levels071To080
 	public void Level079_DragFiguresOntoTheLightBoard()
 	{
 		var c = Level(79);
-		var k = Go<Level079Board>("Board"); k.gameObject.SetActive(false); Go<Level079Button>("Btn", 0, 4, 1).board = k.gameObject;
+		var k = Go<Level079Board>("Board", 0, -1); k.gameObject.SetActive(false); Go<Level079Button>("Btn", 0, 4, 1).board = k.gameObject;
 		k.doors = Sr("Doors"); k.controller = c; k.requiredFigures = 2; k.lights = new[] { Sr("L0"), Sr("L1") }; k.figures = new SpriteRenderer[2];
 		for (int i = 0; i < 2; i++)
 		{
@@ -181,7 +181,7 @@ public class Levels071To080
 			f.boardPosition = Go("Slot" + i, 2 * i - 1, 1, 0, k.gameObject).transform; f.controller = k; k.figures[i] = f.GetComponent<SpriteRenderer>();
 		}
 		Open();
-		Tap(0, 4); Drag(-2, -3, -1, 1); Drag(2, -3, 1, 1, 2.5f);
+		Tap(0, 4); Drag(-2, -4, -1, 0); Drag(2, -4, 1, 0, 2.5f);
 		Assert.True(Done);
 	}
 

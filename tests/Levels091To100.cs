@@ -69,7 +69,8 @@ public class Levels091To100
 		var b = Go<Level094Button>("Button", 0, -5, 1); b.board = bd.gameObject; b.cover = Sr("Cover"); b.barrel = br; b.swithBtn = sw; bd.button = b;
 		var cell = Go<Level094Cell>("Cell", 0, 3, 0, bd.gameObject); cell.needLines = 1; cell.text = Go<TextMesh>("Text"); cell.electroLight = Sr("Light"); cell.controller = bd;
 		bd.lines = new[] { Go<Level094Line>("L0", -0.5f, 0, 0, bd.gameObject), Go<Level094Line>("L1", 0.5f, 0, 0, bd.gameObject) }; bd.lines[1].cell = cell;
-		bd.cells = new[] { cell }; bd.points = new Level094Point[3]; sw.colliders = new Collider2D[3];
+		var c0 = Go<Level094Cell>("Cell0", 0, 1, 0, bd.gameObject); c0.needLines = 1; c0.text = cell.text; c0.electroLight = Sr("Light0"); c0.controller = bd; bd.lines[0].cell = c0;
+		bd.cells = new[] { cell, c0 }; bd.points = new Level094Point[3]; sw.colliders = new Collider2D[3];
 		for (int i = 0; i < 3; i++)
 		{
 			var p = bd.points[i] = Off(Go<Level094Point>("P" + i, i - 1, 0, 0.3f, bd.gameObject)); sw.colliders[i] = p.GetComponent<Collider2D>();
@@ -79,6 +80,8 @@ public class Levels091To100
 		bd.gameObject.SetActive(false);
 		Open();
 		Drag(-3, -3, -1, -3); Tap(3, -3); Tap(0, -5);
+		Player.PointerDown(new Vector2(-1, 2)); Player.PointerMove(new Vector2(0, 2)); Player.PointerUp(new Vector2(0, 2)); Player.Wait(0.2f);
+		Assert.Equal(0, GameObject.Find("L0").GetComponent<SpriteRenderer>().color.a); Assert.Equal(0, GameObject.Find("Light0").GetComponent<SpriteRenderer>().color.a);
 		Player.PointerDown(new Vector2(-1, 2)); Player.PointerMove(new Vector2(0, 2)); Player.Wait(0.2f);
 		Player.PointerMove(new Vector2(1, 2)); Player.Wait(2.5f);
 		Assert.True(Done);
@@ -109,12 +112,13 @@ public class Levels091To100
 		var h = Go<DragBehaviours>("Hat", -3, 3, 1); h.axis = DragAxis.X; h.endValue = -1; h.gameObject.AddComponent<Level096Hat>().scissors = sc.GetComponent<Collider2D>();
 		var bag = Off(Go<Level096Bag>("BagTap", 2, -2, 1));
 		var sm = Off(Go<ScrubBehaviour>("Smoke", 2, 2, 1)); sm.scrubSpeed = 10; sm.gameObject.AddComponent<Level096Smoke>().bag = bag.GetComponent<Collider2D>();
-		var s = sc.gameObject.AddComponent<Level096Scissors>(); s.scissorsFinishPos = Go("ScEnd", 2, 0).transform; s.scissorsBlade = Go("Blade").transform;
+		var s = sc.gameObject.AddComponent<Level096Scissors>(); s.scissorsFinishPos = Go("ScEnd", 2, 0).transform; s.scissorsFinishPos.eulerAngles = new Vector3(0, 0, 30); s.scissorsBlade = Go("Blade").transform;
 		s.smokeCollider = sm.GetComponent<Collider2D>(); s.Flour = Sr("Flour"); s.SmokeSprite = sm.GetComponent<SpriteRenderer>(); s.openBag = Sr("Open"); s.smoke = Go<ParticleSystem>("Fx");
 		var k = Go<Entity>("Key", 3, -4, 1); k.objects.Add(Go("Door", 0, 4).transform); var kk = k.gameObject.AddComponent<Level096Key>(); kk.doors = Sr("Doors"); kk.controller = c;
 		bag.key = k.transform; k.gameObject.SetActive(false);
 		Open();
-		Drag(-3, 3, -1, 3); Drag(-3, -3, 2, 0, 2); Drag(1.6f, 2, 2.4f, 2); Tap(2, -2); Drag(3, -4, 0, 4);
+		Drag(-3, 3, -1, 3); Drag(-3, -3, 2, 0, 0.4f);
+		Assert.Equal(new Vector3(0, 0, 30), GameObject.Find("Scissors").transform.eulerAngles); Player.Wait(1.6f); Drag(1.6f, 2, 2.4f, 2); Tap(2, -2); Drag(3, -4, 0, 4);
 		Assert.True(Done);
 	}
 
