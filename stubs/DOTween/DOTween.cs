@@ -9,14 +9,10 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
-    // Real order, so Linear = 1 and InOutExpo = 19.
-    public enum Ease
-    {
-        Unset, Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic,
-        InQuart, OutQuart, InOutQuart, InQuint, OutQuint, InOutQuint, InExpo, OutExpo, InOutExpo
-    }
+    // DOTween's values.
+    public enum Ease { Unset = 0, Linear = 1, OutQuad = 6, InOutExpo = 19 }
 
-    public enum RotateMode { Fast, FastBeyond360, WorldAxisAdd, LocalAxisAdd }
+    public enum RotateMode { Fast = 0, FastBeyond360 = 1 }
 
     /// <summary>A running animation of one target, made by a DO* shortcut and driven by the hidden [DOTween] object.</summary>
     public abstract class Tween
@@ -169,24 +165,12 @@ namespace DG.Tweening.Plugins
         {
             if (t <= 0f) return 0f;
             if (t >= 1f) return 1f;
-            int e = (int)ease;
-            if (e >= 5 && e <= 16) // Quad, Cubic, Quart, Quint: In, Out, InOut of t^p
-            {
-                int p = (e - 5) / 3 + 2, kind = (e - 5) % 3;
-                if (kind == 0) return MathF.Pow(t, p);
-                if (kind == 1) return 1f - MathF.Pow(1f - t, p);
-                return t < 0.5f ? MathF.Pow(2f, p - 1) * MathF.Pow(t, p) : 1f - MathF.Pow(-2f * t + 2f, p) / 2f;
-            }
             switch (ease)
             {
                 case Ease.Linear: return t;
-                case Ease.InSine: return 1f - MathF.Cos(t * MathF.PI / 2f);
-                case Ease.OutSine: return MathF.Sin(t * MathF.PI / 2f);
-                case Ease.InOutSine: return (1f - MathF.Cos(MathF.PI * t)) / 2f;
-                case Ease.InExpo: return MathF.Pow(2f, 10f * t - 10f);
-                case Ease.OutExpo: return 1f - MathF.Pow(2f, -10f * t);
+                case Ease.OutQuad: return 1f - MathF.Pow(1f - t, 2);
                 case Ease.InOutExpo: return t < 0.5f ? MathF.Pow(2f, 20f * t - 10f) / 2f : (2f - MathF.Pow(2f, 10f - 20f * t)) / 2f;
-                default: return 1f - (1f - t) * (1f - t); // Unset/OutQuad: DOTween's default
+                default: return 1f - (1f - t) * (1f - t); // Unset: DOTween's default, OutQuad
             }
         }
     }

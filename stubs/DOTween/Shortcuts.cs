@@ -81,8 +81,7 @@ internal static class Tw
         {
             s = local ? t.localEulerAngles : t.eulerAngles;
             if (mode == RotateMode.Fast) e = new Vector3(Shortest(s.x, end.x), Shortest(s.y, end.y), Shortest(s.z, end.z));
-            else if (mode == RotateMode.FastBeyond360) e = end;            // the full difference: 0 -> 360 spins once
-            else e = new Vector3(s.x + end.x, s.y + end.y, s.z + end.z); // axis-add modes: end is relative
+            else e = end; // FastBeyond360: the full difference, 0 -> 360 spins once
         }, k =>
         {
             Vector3 v = L(s, e, k);
@@ -157,8 +156,6 @@ public static class ShortcutExtensions
     public static int DOKill(this Component target, bool complete = false) => TweenManager.Kill(target, complete);
 
     public static Tweener DOFade(this Material target, float endValue, float duration) => Tw.Fade(target, duration, () => target.color, c => target.color = c, endValue);
-
-    public static Tweener DOColor(this Material target, Color endValue, float duration) => Tw.Col(target, duration, () => target.color, c => target.color = c, endValue);
 }
 
 public static class DOTweenModuleSprite
@@ -171,6 +168,4 @@ public static class DOTweenModuleSprite
 public static class DOTweenModuleUI
 {
     public static Tweener DOFade(this Image target, float endValue, float duration) => Tw.Fade(target, duration, () => target.color, c => target.color = c, endValue);
-
-    public static Tweener DOColor(this Image target, Color endValue, float duration) => Tw.Col(target, duration, () => target.color, c => target.color = c, endValue);
 }

@@ -21,9 +21,6 @@ namespace SmartLocalization
 
         public event ChangeLanguageEventHandler OnChangeLanguage;
 
-        /// <summary>The loaded language's code, e.g. "en".</summary>
-        public string CurrentLanguage { get; private set; }
-
         public static bool HasInstance => instance != null;
 
         public static LanguageManager Instance
@@ -65,19 +62,6 @@ namespace SmartLocalization
             return key != null && texts.TryGetValue(key, out var value) ? value : null;
         }
 
-        public bool HasKey(string key) => GetTextValue(key) != null;
-
-        /// <summary>Loads that language and raises OnChangeLanguage; an unknown language is refused with a warning.</summary>
-        public void ChangeLanguage(string languageCode)
-        {
-            if (!Load(languageCode))
-            {
-                Debug.LogWarning("LanguageManager: no language data for '" + languageCode + "'");
-                return;
-            }
-            OnChangeLanguage?.Invoke(this);
-        }
-
         bool Load(string code)
         {
             var asset = Resources.Load<TextAsset>("Localization/Language." + code);
@@ -91,7 +75,6 @@ namespace SmartLocalization
                 map[line.Substring(0, eq).Trim()] = line.Substring(eq + 1).Trim();
             }
             texts = map;
-            CurrentLanguage = code;
             return true;
         }
     }

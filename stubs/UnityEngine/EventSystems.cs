@@ -11,8 +11,6 @@ public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(
 public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
 public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
 public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
-public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
-public interface IInitializePotentialDragHandler : IEventSystemHandler { void OnInitializePotentialDrag(PointerEventData eventData); }
 public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
 public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
 public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
@@ -20,53 +18,27 @@ public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerE
 public class BaseEventData
 {
     public BaseEventData(EventSystem eventSystem) { }
-    public bool used { get; private set; }
-    public void Use() { used = true; }
 }
 
 public class PointerEventData : BaseEventData
 {
-    public enum InputButton { Left = 0, Right = 1, Middle = 2 }
-
     public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
 
-    public GameObject pointerEnter { get; set; }
     public GameObject pointerPress { get; set; }
-    public GameObject rawPointerPress { get; set; }
     public GameObject pointerDrag { get; set; }
-    public RaycastResult pointerCurrentRaycast { get; set; }
-    public RaycastResult pointerPressRaycast { get; set; }
-    public List<GameObject> hovered = new List<GameObject>();
     public bool eligibleForClick { get; set; }
-    public int pointerId { get; set; } = -1;
     public Vector2 position { get; set; }
     public Vector2 delta { get; set; }
     public Vector2 pressPosition { get; set; }
-    public float clickTime { get; set; }
-    public int clickCount { get; set; }
-    public bool useDragThreshold { get; set; } = true;
+    public bool useDragThreshold { get; } = true;
     public bool dragging { get; set; }
-    public InputButton button { get; set; }
-    public Camera enterEventCamera => Camera.main;
-    public Camera pressEventCamera => Camera.main;
     public bool IsPointerMoving() => delta.sqrMagnitude > 0f;
-}
-
-public struct RaycastResult
-{
-    public GameObject gameObject { get; set; }
-    public float distance;
-    public int sortingOrder;
-    public Vector3 worldPosition;
-    public Vector2 screenPosition;
-    public bool isValid => gameObject != null;
 }
 
 public class EventSystem : MonoBehaviour
 {
     static EventSystem s_Current;
-    public static EventSystem current { get => Object.Alive(s_Current) ? s_Current : null; set => s_Current = value; }
-    public bool IsPointerOverGameObject() => PointerInput.Hovering;
+    public static EventSystem current => Object.Alive(s_Current) ? s_Current : null;
     void OnEnable() { if (current == null) s_Current = this; }
 }
 
@@ -76,11 +48,9 @@ public static class ExecuteEvents
     public delegate void EventFunction<T1>(T1 handler, BaseEventData eventData);
 
     public static EventFunction<IPointerEnterHandler> pointerEnterHandler => (h, e) => h.OnPointerEnter((PointerEventData)e);
-    public static EventFunction<IPointerExitHandler> pointerExitHandler => (h, e) => h.OnPointerExit((PointerEventData)e);
     public static EventFunction<IPointerDownHandler> pointerDownHandler => (h, e) => h.OnPointerDown((PointerEventData)e);
     public static EventFunction<IPointerUpHandler> pointerUpHandler => (h, e) => h.OnPointerUp((PointerEventData)e);
     public static EventFunction<IPointerClickHandler> pointerClickHandler => (h, e) => h.OnPointerClick((PointerEventData)e);
-    public static EventFunction<IInitializePotentialDragHandler> initializePotentialDrag => (h, e) => h.OnInitializePotentialDrag((PointerEventData)e);
     public static EventFunction<IBeginDragHandler> beginDragHandler => (h, e) => h.OnBeginDrag((PointerEventData)e);
     public static EventFunction<IDragHandler> dragHandler => (h, e) => h.OnDrag((PointerEventData)e);
     public static EventFunction<IEndDragHandler> endDragHandler => (h, e) => h.OnEndDrag((PointerEventData)e);
@@ -122,25 +92,20 @@ public static class ExecuteEvents
 internal static class PointerInput
 {
     static PointerEventData s_Press;
-    static GameObject s_Enter, s_LastPress; // hovered object; last pressed, for clickCount
-    static readonly List<GameObject> s_Hovered = new List<GameObject>();
+    static GameObject s_Enter; // the hovered object
     static Vector2 s_Position = new Vector2(540f, 960f);
-    static float s_LastClickTime = -10f;
-    static int s_LastClickCount;
-
-    internal static bool Hovering => s_Enter != null;
 
     internal static void Reset()
     {
-        s_Press = null; s_Enter = null; s_LastPress = null; s_Hovered.Clear();
-        s_Position = new Vector2(540f, 960f); s_LastClickTime = -10f; s_LastClickCount = 0;
+        s_Press = null; s_Enter = null;
+        s_Position = new Vector2(540f, 960f);
     }
 
     static Vector2 ToScreen(Vector2 world) => Camera.main.WorldToScreenPoint(world);
-    static PointerEventData NewData(Vector2 screen) => new PointerEventData(EventSystem.current) { position = screen, button = PointerEventData.InputButton.Left };
+    static PointerEventData NewData(Vector2 screen) => new PointerEventData(EventSystem.current) { position = screen };
 
     // The topmost active, enabled Collider2D under the point: highest sortingOrder, then lowest z, then the newest.
-    static RaycastResult Raycast(Vector2 world, Vector2 screen)
+    static GameObject Raycast(Vector2 world)
     {
         Collider2D best = null;
         int bestOrder = 0;
@@ -158,15 +123,7 @@ internal static class PointerInput
                 { best = col; bestOrder = order; bestZ = z; }
             }
         }
-        var r = new RaycastResult { screenPosition = screen };
-        if (best != null)
-        {
-            r.gameObject = best.gameObject;
-            r.worldPosition = new Vector3(world.x, world.y, bestZ);
-            r.sortingOrder = bestOrder;
-            r.distance = bestZ - Camera.main.transform.position.z;
-        }
-        return r;
+        return best != null ? best.gameObject : null;
     }
 
     internal static void Down(Vector2 world)
@@ -174,25 +131,15 @@ internal static class PointerInput
         Engine.RunStarts();
         if (s_Press != null) Up(world);
         Vector2 screen = ToScreen(world);
-        Input.Press(screen);
+        Input.MoveTo(screen);
         s_Position = screen;
         var d = NewData(screen);
         d.pressPosition = screen;
         d.eligibleForClick = true;
-        var hit = Raycast(world, screen);
-        d.pointerCurrentRaycast = hit;
-        d.pointerPressRaycast = hit;
-        var go = hit.gameObject;
+        var go = Raycast(world);
         Hover(d, go);
-        var press = ExecuteEvents.ExecuteHierarchy(go, d, ExecuteEvents.pointerDownHandler) ?? ExecuteEvents.GetEventHandler<IPointerClickHandler>(go);
-        float now = Time.unscaledTime;
-        d.clickCount = press != null && press == s_LastPress && now - s_LastClickTime < 0.3f ? s_LastClickCount + 1 : 1;
-        d.clickTime = now;
-        d.pointerPress = press;
-        d.rawPointerPress = go;
-        s_LastPress = press; s_LastClickTime = now; s_LastClickCount = d.clickCount;
+        d.pointerPress = ExecuteEvents.ExecuteHierarchy(go, d, ExecuteEvents.pointerDownHandler) ?? ExecuteEvents.GetEventHandler<IPointerClickHandler>(go);
         d.pointerDrag = ExecuteEvents.GetEventHandler<IDragHandler>(go);
-        if (d.pointerDrag != null) ExecuteEvents.Execute(d.pointerDrag, d, ExecuteEvents.initializePotentialDrag);
         s_Press = d;
     }
 
@@ -205,9 +152,7 @@ internal static class PointerInput
         d.delta = screen - d.position;
         d.position = screen;
         s_Position = screen;
-        var hit = Raycast(world, screen);
-        d.pointerCurrentRaycast = hit;
-        Hover(d, hit.gameObject);
+        Hover(d, Raycast(world));
         if (s_Press == null || d.pointerDrag == null || !d.IsPointerMoving()) return;
         if (!d.dragging && (!d.useDragThreshold || (d.pressPosition - d.position).sqrMagnitude >= 100f))
         {
@@ -221,7 +166,6 @@ internal static class PointerInput
             // Unity: the pressed object that is not the dragged one is released when the drag starts.
             ExecuteEvents.Execute(d.pointerPress, d, ExecuteEvents.pointerUpHandler);
             d.pointerPress = null;
-            d.rawPointerPress = null;
         }
         ExecuteEvents.Execute(d.pointerDrag, d, ExecuteEvents.dragHandler);
     }
@@ -230,49 +174,36 @@ internal static class PointerInput
     {
         Engine.RunStarts();
         Vector2 screen = ToScreen(world);
-        if (s_Press == null) { Move(world); Input.Release(screen); return; }
+        if (s_Press == null) { Move(world); Input.MoveTo(screen); return; }
         if ((screen - s_Press.position).sqrMagnitude > 0f) Move(world);
         var d = s_Press;
         s_Press = null;
-        Input.Release(screen);
-        var hit = Raycast(world, screen);
-        d.pointerCurrentRaycast = hit;
+        Input.MoveTo(screen);
+        var hit = Raycast(world);
         d.delta = new Vector2(0f, 0f);
         ExecuteEvents.Execute(d.pointerPress, d, ExecuteEvents.pointerUpHandler);
-        var clickHandler = ExecuteEvents.GetEventHandler<IPointerClickHandler>(hit.gameObject);
+        var clickHandler = ExecuteEvents.GetEventHandler<IPointerClickHandler>(hit);
         if (d.pointerPress != null && d.pointerPress == clickHandler && d.eligibleForClick)
             ExecuteEvents.Execute(d.pointerPress, d, ExecuteEvents.pointerClickHandler);
         if (d.pointerDrag != null && d.dragging) ExecuteEvents.Execute(d.pointerDrag, d, ExecuteEvents.endDragHandler);
         d.eligibleForClick = false;
         d.pointerPress = null;
-        d.rawPointerPress = null;
         d.dragging = false;
         d.pointerDrag = null;
         Hover(d, null); // the finger is lifted
     }
 
-    // Unity's exit/enter: leave the old chain up to the common ancestor, enter the new one.
+    // Unity's enter: the new chain up to the common ancestor with the old one.
     static void Hover(PointerEventData d, GameObject target)
     {
-        d.pointerEnter = s_Enter;
-        d.hovered = s_Hovered;
-        if (target == null || s_Enter == null)
-        {
-            foreach (var h in s_Hovered.ToArray()) ExecuteEvents.Execute(h, d, ExecuteEvents.pointerExitHandler);
-            s_Hovered.Clear();
-            if (target == null) { s_Enter = null; d.pointerEnter = null; return; }
-        }
+        if (target == null) { s_Enter = null; return; }
         if (s_Enter == target) return;
         Transform common = null;
         for (var a = s_Enter == null ? null : s_Enter.transform; a != null && common == null; a = a.parent)
             if (target.transform.IsChildOf(a)) common = a;
-        if (s_Enter != null)
-            for (var t = s_Enter.transform; t != null && t != common; t = t.parent)
-            { ExecuteEvents.Execute(t.gameObject, d, ExecuteEvents.pointerExitHandler); s_Hovered.Remove(t.gameObject); }
         s_Enter = target;
-        d.pointerEnter = target;
         for (var t = target.transform; t != null && t != common; t = t.parent)
-        { ExecuteEvents.Execute(t.gameObject, d, ExecuteEvents.pointerEnterHandler); s_Hovered.Add(t.gameObject); }
+            ExecuteEvents.Execute(t.gameObject, d, ExecuteEvents.pointerEnterHandler);
     }
 
     // Player.Click: the UI Button (a Selectable click handler) of the first active object of that name that has one.
@@ -290,9 +221,8 @@ internal static class PointerInput
                 if (!Interactable(c)) continue;
                 var d = NewData(ToScreen(g.m_Transform.position));
                 d.pressPosition = d.position;
-                d.pointerPress = d.rawPointerPress = g;
+                d.pointerPress = g;
                 d.eligibleForClick = true;
-                d.clickCount = 1;
                 h.OnPointerClick(d);
                 clicked = true;
             }

@@ -13,7 +13,6 @@ public sealed class GameObject : Object
     [NonSerialized] internal string m_Tag = "Untagged";
     public int layer;
 
-    public GameObject() : this("New Game Object") { }
     public GameObject(string name) : this(name, !Player.BuildingAssets, null) { }
     public GameObject(string name, params Type[] components) : this(name)
     {
@@ -29,9 +28,6 @@ public sealed class GameObject : Object
     }
 
     public Transform transform => m_Transform;
-    public GameObject gameObject => this;
-    public string tag { get => m_Tag; set => m_Tag = value; }
-    public bool CompareTag(string t) => m_Tag == t;
     public bool activeSelf => m_ActiveSelf;
     public bool activeInHierarchy => m_ActiveSelf && (m_Transform.m_Parent == null || m_Transform.m_Parent.m_GameObject.activeInHierarchy);
 
@@ -63,8 +59,7 @@ public sealed class GameObject : Object
             return m_Transform;
         }
         foreach (var a in type.GetCustomAttributes<RequireComponent>(true))
-            foreach (var r in new[] { a.m_Type0, a.m_Type1, a.m_Type2 })
-                if (r != null && GetComponent(r) == null) AddComponent(r);
+            if (a.m_Type0 != null && GetComponent(a.m_Type0) == null) AddComponent(a.m_Type0);
         var c = (Component)Cloner.Create(type);
         Attach(c);
         if (m_InScene && activeInHierarchy && c is MonoBehaviour mb) Engine.Wake(mb);
@@ -95,33 +90,6 @@ public sealed class GameObject : Object
     {
         foreach (var c in m_Components) if (type.IsInstanceOfType(c)) return c;
         return null;
-    }
-
-    public T[] GetComponents<T>()
-    {
-        var r = new List<T>();
-        foreach (var c in m_Components) if (c is T t) r.Add(t);
-        return r.ToArray();
-    }
-
-    public T GetComponentInChildren<T>(bool includeInactive = false)
-    {
-        var all = GetComponentsInChildren<T>(includeInactive);
-        return all.Length > 0 ? all[0] : default;
-    }
-
-    public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-    {
-        var r = new List<T>();
-        Collect(this, includeInactive, r);
-        return r.ToArray();
-    }
-
-    static void Collect<T>(GameObject g, bool includeInactive, List<T> r)
-    {
-        if (!includeInactive && !g.activeInHierarchy) return;
-        foreach (var c in g.m_Components) if (c is T t) r.Add(t);
-        foreach (var ch in g.m_Transform.m_Children) Collect(ch.m_GameObject, includeInactive, r);
     }
 
     public T GetComponentInParent<T>(bool includeInactive = false)

@@ -22,7 +22,6 @@ public class Object
         set { if (!(this is Component c)) m_Name = value; else if (c.m_GameObject != null) c.m_GameObject.m_Name = value; }
     }
 
-    public int GetInstanceID() => m_Id;
     public override int GetHashCode() => m_Id;
     public override string ToString() => name + " (" + GetType().FullName + ")";
     public override bool Equals(object other) => (other == null || other is Object) && Same(this, other as Object);
@@ -41,24 +40,14 @@ public class Object
 
     public static bool operator ==(Object a, Object b) => Same(a, b);
     public static bool operator !=(Object a, Object b) => !Same(a, b);
-    public static implicit operator bool(Object o) => Alive(o);
 
-    public static Object Instantiate(Object original) => Cloner.Clone(original, null, true, false, default, default);
-    public static Object Instantiate(Object original, Transform parent) => Cloner.Clone(original, parent, false, false, default, default);
-    public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) => Cloner.Clone(original, parent, instantiateInWorldSpace, false, default, default);
-    public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Cloner.Clone(original, null, true, true, position, rotation);
-    public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Cloner.Clone(original, parent, true, true, position, rotation);
+    public static Object Instantiate(Object original) => Cloner.Clone(original, false, default, default);
+    public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Cloner.Clone(original, true, position, rotation);
     public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
-    public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Instantiate((Object)original, parent);
-    public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Instantiate((Object)original, parent, worldPositionStays);
-    public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Instantiate((Object)original, position, rotation);
-    public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Instantiate((Object)original, position, rotation, parent);
 
     // Deferred to the end of the frame (or t seconds later), as in Unity.
     public static void Destroy(Object obj) => Destroy(obj, 0f);
     public static void Destroy(Object obj, float t) { if (Alive(obj)) Engine.ScheduleDestroy(obj, t); }
-    public static void DestroyImmediate(Object obj) { if (Alive(obj)) Engine.DestroyNow(obj); }
-    public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) => DestroyImmediate(obj);
     public static void DontDestroyOnLoad(Object target) { }
 
     public static T FindObjectOfType<T>() where T : Object => FindObjectOfType<T>(false);
@@ -67,8 +56,6 @@ public class Object
         var all = Engine.Find(typeof(T), includeInactive);
         return all.Count > 0 ? (T)all[0] : null;
     }
-    public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType<T>(false);
-    public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object => Engine.Find(typeof(T), includeInactive).ConvertAll(o => (T)o).ToArray();
 }
 
 // Instantiate as Unity clones: fresh objects, then the serialised fields copied, references into the copy remapped.
@@ -78,7 +65,7 @@ internal static class Cloner
     static readonly Dictionary<Type, FieldInfo[]> s_Fields = new Dictionary<Type, FieldInfo[]>();
     static readonly object Skip = new object();
 
-    internal static Object Clone(Object original, Transform parent, bool worldSpace, bool pose, Vector3 position, Quaternion rotation)
+    internal static Object Clone(Object original, bool pose, Vector3 position, Quaternion rotation)
     {
         if (!Object.Alive(original)) throw new ArgumentException("The Object you want to instantiate is null.");
         var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
@@ -96,10 +83,9 @@ internal static class Cloner
         foreach (var (s, d) in pairs) CopyFields(s, d, map);
         root.m_Name = src.m_Name + "(Clone)";
         Transform st = src.m_Transform, rt = root.m_Transform;
-        if (parent != null) { rt.m_Parent = parent; parent.m_Children.Add(rt); }
-        if (pose) { rt.position = position; rt.rotation = rotation; }
-        else if (worldSpace) { rt.position = st.position; rt.eulerAngles = st.eulerAngles; }
-        Engine.Enter(root, parent != null ? parent.m_GameObject.m_InScene : !Player.BuildingAssets);
+        if (pose) { rt.position = position; rt.eulerAngles = rotation.eulerAngles; }
+        else { rt.position = st.position; rt.eulerAngles = st.eulerAngles; }
+        Engine.Enter(root, !Player.BuildingAssets);
         return (Object)map[original];
     }
 

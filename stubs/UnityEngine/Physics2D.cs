@@ -5,8 +5,8 @@ using System.Collections.Generic;
 
 namespace UnityEngine;
 
-public enum RigidbodyType2D { Dynamic = 0, Kinematic = 1, Static = 2 }
-public enum ForceMode2D { Force = 0, Impulse = 1 }
+public enum RigidbodyType2D { Dynamic = 0, Static = 2 }
+public enum ForceMode2D { Force = 0 }
 
 public class Collider2D : Behaviour
 {
@@ -38,7 +38,7 @@ public sealed class Rigidbody2D : Component
     RigidbodyType2D m_BodyType;
     public Vector2 velocity;
     public float angularVelocity;
-    public float mass = 1f, gravityScale = 0f, drag, angularDrag = 0.05f;
+    public float mass = 1f;
     public bool simulated = true, freezeRotation;
 
     // Static bodies stand still: switching to Static stops the body.
@@ -47,9 +47,6 @@ public sealed class Rigidbody2D : Component
         get => m_BodyType;
         set { m_BodyType = value; if (value == RigidbodyType2D.Static) { velocity = new Vector2(0f, 0f); angularVelocity = 0f; } }
     }
-    public bool isKinematic { get => m_BodyType == RigidbodyType2D.Kinematic; set => bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
-    public Vector2 position { get => transform.position; set { var z = transform.position.z; transform.position = new Vector3(value.x, value.y, z); } }
-    public float rotation { get => transform.eulerAngles.z; set { var e = transform.eulerAngles; transform.eulerAngles = new Vector3(e.x, e.y, value); } }
 
     // Impulse-like: the force divided by the mass is added to the velocity at once.
     public void AddForce(Vector2 force) => AddForce(force, ForceMode2D.Force);
@@ -63,23 +60,12 @@ public sealed class Rigidbody2D : Component
     public void AddTorque(float torque, ForceMode2D mode) { if (m_BodyType == RigidbodyType2D.Dynamic && !freezeRotation) angularVelocity += torque; }
 }
 
-public class Collision2D
-{
-    public Collider2D collider { get; internal set; }
-    public Collider2D otherCollider { get; internal set; }
-    public Rigidbody2D rigidbody { get; internal set; }
-    public Rigidbody2D otherRigidbody { get; internal set; }
-    public Vector2 relativeVelocity { get; internal set; }
-    public bool enabled => true;
-    public GameObject gameObject => collider?.gameObject;
-    public Transform transform => collider?.transform;
-}
+// Only as OnCollisionEnter2D's argument.
+public class Collision2D { }
 
 public static class Physics2D
 {
     internal static HashSet<(int, int)> s_Contacts = new HashSet<(int, int)>();
-
-    public static Collider2D OverlapPoint(Vector2 point) => Colliders().Find(c => c.OverlapPoint(point));
 
     static List<Collider2D> Colliders()
     {
@@ -149,8 +135,7 @@ public static class Physics2D
     {
         bool trigger = self.isTrigger || other.isTrigger;
         var mine = self.attachedRigidbody;
-        var data = new Collision2D { collider = other, otherCollider = self, rigidbody = other.attachedRigidbody, otherRigidbody = mine };
-        if ((object)data.rigidbody != null) data.relativeVelocity = data.rigidbody.velocity;
+        var data = new Collision2D();
         var targets = new List<GameObject> { self.m_GameObject };
         if ((object)mine != null && mine.m_GameObject != self.m_GameObject) targets.Add(mine.m_GameObject);
         foreach (var g in targets)

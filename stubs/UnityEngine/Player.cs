@@ -14,7 +14,6 @@ public static class Player
     public static event Action<string> Output;
     // While true, new GameObjects (and clones) are assets: out of the scene, no messages.
     public static bool BuildingAssets { get; set; }
-    public static GameObject[] SceneObjects => Engine.s_Objects.ToArray();
 
     internal static void Emit(string line) => Output?.Invoke(line);
 
@@ -58,7 +57,7 @@ internal static class Engine
     static GameObject s_DefaultCamera;
     const double Eps = 1e-6;
 
-    sealed class Timer { public MonoBehaviour owner; public string name; public MethodInfo method; public double at; public float repeat; public int frame; }
+    sealed class Timer { public MonoBehaviour owner; public MethodInfo method; public double at; public int frame; }
 
     internal static void Reset()
     {
@@ -86,11 +85,10 @@ internal static class Engine
         foreach (var c in g.m_Components) c.m_Destroyed = true;
     }
 
-    // Time advances first, so Time.time inside a frame includes its deltaTime, as in Unity.
+    // Time advances first, so the time inside a frame includes its deltaTime, as in Unity.
     internal static void Frame(float dt)
     {
         Time.frameCount++;
-        Time.unscaledDeltaTime = dt;
         Time.deltaTime = dt * Time.timeScale;
         s_Time += Time.deltaTime;
         s_Unscaled += dt;
@@ -101,7 +99,6 @@ internal static class Engine
         RunTimers();
         Broadcast("LateUpdate");
         RunDestroys();
-        Input.EndFrame();
         s_Behaviours.RemoveAll(b => b.m_Destroyed);
     }
 
@@ -216,7 +213,7 @@ internal static class Engine
             }
             s_Objects.Remove(g);
             foreach (var c in g.m_Components)
-                if (c is MonoBehaviour mb) { s_Behaviours.Remove(mb); s_PendingStart.Remove(mb); StopCoroutines(mb, co => true); CancelInvoke(mb, null); }
+                if (c is MonoBehaviour mb) { s_Behaviours.Remove(mb); s_PendingStart.Remove(mb); StopCoroutines(mb, co => true); CancelInvoke(mb); }
         }
         if (inScene && root.activeInHierarchy) Activate(root);
     }
@@ -269,7 +266,7 @@ internal static class Engine
         if (any != null) return any;
         if (!Object.Alive(s_DefaultCamera))
         {
-            s_DefaultCamera = new GameObject("Main Camera", false) { tag = "MainCamera" };
+            s_DefaultCamera = new GameObject("Main Camera", false) { m_Tag = "MainCamera" };
             s_DefaultCamera.m_Transform.m_LocalPosition = new Vector3(0f, 0f, -10f);
             s_DefaultCamera.AddComponent<Camera>();
         }
@@ -322,15 +319,14 @@ internal static class Engine
         foreach (var co in s_Coroutines) if (ReferenceEquals(co.m_Owner, mb) && which(co)) co.m_Done = true;
     }
 
-    internal static void Invoke(MonoBehaviour mb, string name, float delay, float repeat)
+    internal static void Invoke(MonoBehaviour mb, string name, float delay)
     {
         var m = Message(mb.GetType(), name, 0);
         if (m == null) { Player.Emit("Trying to Invoke method: " + mb.GetType().Name + "." + name + " couldn't be called."); return; }
-        if (!mb.m_Destroyed) s_Timers.Add(new Timer { owner = mb, name = name, method = m, at = s_Time + delay, repeat = repeat, frame = Time.frameCount });
+        if (!mb.m_Destroyed) s_Timers.Add(new Timer { owner = mb, method = m, at = s_Time + delay, frame = Time.frameCount });
     }
 
-    internal static void CancelInvoke(MonoBehaviour mb, string name) => s_Timers.RemoveAll(t => ReferenceEquals(t.owner, mb) && (name == null || t.name == name));
-    internal static bool IsInvoking(MonoBehaviour mb, string name) => s_Timers.Exists(t => ReferenceEquals(t.owner, mb) && (name == null || t.name == name));
+    internal static void CancelInvoke(MonoBehaviour mb) => s_Timers.RemoveAll(t => ReferenceEquals(t.owner, mb));
 
     // Due: deadline reached, and not scheduled during this same frame.
     static void RunTimers()
@@ -349,7 +345,7 @@ internal static class Engine
         foreach (var t in ready)
         {
             if (!s_Timers.Contains(t)) continue;
-            if (t.repeat > 0f) { t.at += t.repeat; t.frame = frame; } else s_Timers.Remove(t);
+            s_Timers.Remove(t);
             t.method.Invoke(t.owner, BindingFlags.DoNotWrapExceptions, null, null, null);
         }
     }
@@ -403,7 +399,7 @@ internal static class Engine
         c.m_Destroyed = true;
         if (!(c is MonoBehaviour mb)) return;
         StopCoroutines(mb, co => true);
-        CancelInvoke(mb, null);
+        CancelInvoke(mb);
         s_PendingStart.Remove(mb);
     }
 }

@@ -7,64 +7,43 @@ namespace UnityEngine;
 public static class Time
 {
     public static float deltaTime { get; internal set; }
-    public static float unscaledDeltaTime { get; internal set; }
-    public static float time => (float)Engine.s_Time;
-    public static float unscaledTime => (float)Engine.s_Unscaled;
-    public static float fixedDeltaTime { get; set; } = 0.02f;
     public static float timeScale { get; set; } = 1f;
     public static int frameCount { get; internal set; }
 
-    internal static void Reset() { deltaTime = unscaledDeltaTime = 0f; fixedDeltaTime = 0.02f; timeScale = 1f; frameCount = 0; }
+    internal static void Reset() { deltaTime = 0f; timeScale = 1f; frameCount = 0; }
 }
 
-// The pointer (mouse button 0) as the host drives it; the accelerometer is Player.acceleration.
+// The pointer position as the host drives it; the accelerometer is Player.acceleration.
 public static class Input
 {
     static Vector3 s_Mouse = new Vector3(540f, 960f, 0f);
-    static bool s_Held, s_Down, s_Up;
 
     public static Vector3 mousePosition => s_Mouse;
     public static Vector3 acceleration => Player.acceleration;
-    public static bool GetMouseButton(int button) => button == 0 && s_Held;
-    public static bool GetMouseButtonDown(int button) => button == 0 && s_Down;
-    public static bool GetMouseButtonUp(int button) => button == 0 && s_Up;
-    public static int touchCount => 0;
 
-    internal static void Press(Vector2 screen) { s_Mouse = screen; s_Held = true; s_Down = true; }
     internal static void MoveTo(Vector2 screen) { s_Mouse = screen; }
-    internal static void Release(Vector2 screen) { s_Mouse = screen; s_Held = false; s_Up = true; }
-    internal static void EndFrame() { s_Down = s_Up = false; }
-    internal static void Reset() { s_Mouse = new Vector3(540f, 960f, 0f); s_Held = s_Down = s_Up = false; }
-}
-
-public static class Screen
-{
-    public static int width => 1080;
-    public static int height => 1920;
+    internal static void Reset() { s_Mouse = new Vector3(540f, 960f, 0f); }
 }
 
 // Orthographic: 100 px per world unit at the default size 9.6, world (0,0) at the centre of the 1080x1920 screen.
 public sealed class Camera : Behaviour
 {
+    const int Width = 1080, Height = 1920; // the screen
     public float orthographicSize = 9.6f;
-    public bool orthographic = true;
-    public Color backgroundColor;
 
     public static Camera main => Engine.MainCamera();
-    public int pixelWidth => Screen.width;
-    public int pixelHeight => Screen.height;
-    float Ppu => Screen.height / 2f / orthographicSize;
+    float Ppu => Height / 2f / orthographicSize;
 
     public Vector3 ScreenToWorldPoint(Vector3 p)
     {
         var c = transform.position;
-        return new Vector3((p.x - Screen.width / 2f) / Ppu + c.x, (p.y - Screen.height / 2f) / Ppu + c.y, 0f);
+        return new Vector3((p.x - Width / 2f) / Ppu + c.x, (p.y - Height / 2f) / Ppu + c.y, 0f);
     }
 
     public Vector3 WorldToScreenPoint(Vector3 p)
     {
         var c = transform.position;
-        return new Vector3((p.x - c.x) * Ppu + Screen.width / 2f, (p.y - c.y) * Ppu + Screen.height / 2f, p.z - c.z);
+        return new Vector3((p.x - c.x) * Ppu + Width / 2f, (p.y - c.y) * Ppu + Height / 2f, p.z - c.z);
     }
 }
 
@@ -74,7 +53,6 @@ public class TextAsset : Object
     public TextAsset() : this("") { }
     public TextAsset(string text) { m_Text = text ?? ""; }
     public string text => m_Text;
-    public byte[] bytes => System.Text.Encoding.UTF8.GetBytes(m_Text);
     public override string ToString() => m_Text;
 }
 

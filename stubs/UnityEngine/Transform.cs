@@ -33,12 +33,9 @@ public class Transform : Component, IEnumerable
         get => Wrap(m_Parent == null ? m_LocalEuler : Add(m_Parent.eulerAngles, m_LocalEuler));
         set => m_LocalEuler = m_Parent == null ? value : Sub(value, m_Parent.eulerAngles);
     }
-    public Quaternion rotation { get => Quaternion.Euler(eulerAngles); set => eulerAngles = value.eulerAngles; }
-    public Quaternion localRotation { get => Quaternion.Euler(localEulerAngles); set => m_LocalEuler = value.eulerAngles; }
     public Vector3 localScale { get => m_LocalScale; set => m_LocalScale = value; }
 
     public Transform parent { get => m_Parent; set => SetParent(value, true); }
-    public Transform root { get { var t = this; while (t.m_Parent != null) t = t.m_Parent; return t; } }
     public int childCount => m_Children.Count;
     public Transform GetChild(int index) => m_Children[index];
     public IEnumerator GetEnumerator() => m_Children.ToArray().GetEnumerator();
@@ -58,37 +55,7 @@ public class Transform : Component, IEnumerable
         Engine.Reparented(go, wasActive);
     }
 
-    public Transform Find(string n)
-    {
-        var t = this;
-        foreach (var part in n.Split('/'))
-        {
-            Transform found = null;
-            foreach (var ch in t.m_Children) if (ch.m_GameObject.m_Name == part) { found = ch; break; }
-            if (found == null) return null;
-            t = found;
-        }
-        return t;
-    }
-
     public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.m_Parent) if (t == p) return true; return false; }
-    public int GetSiblingIndex() => m_Parent == null ? 0 : m_Parent.m_Children.IndexOf(this);
-    public void SetSiblingIndex(int index)
-    {
-        if (m_Parent == null) return;
-        var list = m_Parent.m_Children;
-        list.Remove(this);
-        list.Insert(Math.Max(0, Math.Min(index, list.Count)), this);
-    }
-
-    public void Translate(Vector3 translation) => position = Add(position, translation);
-    public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
-    public void Rotate(Vector3 eulers) => m_LocalEuler = Add(m_LocalEuler, eulers);
-    public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
 }
 
-public sealed class RectTransform : Transform
-{
-    public Vector2 anchoredPosition { get; set; }
-    public Vector2 sizeDelta { get; set; }
-}
+public sealed class RectTransform : Transform { }
