@@ -1,4 +1,4 @@
-// A plain stand-in for part of the Unity engine (Time, Input, Screen, Camera, Resources, TextAsset), written for this project.
+// A plain stand-in for part of the Unity engine (Time, Input, Camera, Resources, TextAsset), written for this project.
 using System;
 using System.IO;
 

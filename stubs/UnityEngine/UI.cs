@@ -1,4 +1,4 @@
-// A plain stand-in for part of the Unity engine (Canvas, CanvasGroup and UnityEngine.UI), written for this project.
+// A plain stand-in for part of the Unity engine (Canvas and UnityEngine.UI), written for this project.
 using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
