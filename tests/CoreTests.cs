@@ -159,7 +159,7 @@ public class CoreTests
 		Assert.Equal(0, n);
 		Player.acceleration = new Vector3(0.8f, 0, -0.6f); Player.Frame(); Player.Frame();
 		Assert.Equal(1, n);
-		for (int i = 0; i < 4; i++) { Player.acceleration = new Vector3(i % 2 * 3, 0, -1); Player.Frame(); }
+		Shake();
 		Assert.Equal(11, n);
 	}
 

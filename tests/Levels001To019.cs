@@ -48,7 +48,7 @@ public class Levels001To019
 	{
 		var c = Level(4);
 		var k = Go<Level004Key>("Key", 0, -1.5f, 1); k.controller = c; k.openedDoor = Sr("OpenedDoor", 0, 2);
-		k.gameObject.AddComponent<Entity>().objects.Add(k.openedDoor.transform);
+		En(k, k.openedDoor.transform);
 		Open();
 		Drag(0, -1.5f, 0, 2);
 		Assert.True(Done);
@@ -76,14 +76,14 @@ public class Levels001To019
 		var c = Level(6);
 		var h = Go<Level006Hammer>("Hammer", 3, -3, 1); h.pieces = new List<Level006MetalPiece>();
 		h.hanger = Go("Hanger"); h.sparks = Go<ParticleSystem>("Sparks");
-		var anvil = Go("Anvil", 0, 0); h.gameObject.AddComponent<Entity>().objects.Add(anvil.transform);
+		var anvil = Go("Anvil", 0, 0); En(h, anvil.transform);
 		for (int i = 0; i < 4; i++)
 		{
 			var p = Go<Level006MetalPiece>("Piece" + i, i - 3, -5, 1); p.hammer = h;
-			p.gameObject.AddComponent<Entity>().objects.Add(Go("Spot" + i, i * 0.4f - 0.6f, 0).transform);
+			En(p, Go("Spot" + i, i * 0.4f - 0.6f, 0).transform);
 		}
 		var k = Off(Go<Level041Key>("Key", -3, 3, 1)); k.controller = c; k.openedDoor = Sr("OpenedDoor", 3, 3);
-		k.gameObject.AddComponent<Entity>().objects.Add(k.openedDoor.transform); h.key = k.gameObject;
+		En(k, k.openedDoor.transform); h.key = k.gameObject;
 		Open();
 		for (int i = 0; i < 4; i++) Drag(i - 3, -5, i * 0.4f - 0.6f, 0);
 		Drag(3, -3, 0, 0); Player.Wait(1);
@@ -100,7 +100,7 @@ public class Levels001To019
 		var f = Go<Level016Sunflower>("Sunflower", 0, 0, 2); f.rooster = Sr("Rooster"); f.roosterShadow = Sr("RoosterShadow"); f.fenceRooster = Go("FenceRooster");
 		for (int i = 0; i < 3; i++) f.seeds[i] = Sr("Seed" + i);
 		var k = Off(Go<Level016Key>("Key", 3, -3, 1)); k.controller = c; k.openedDoor = Sr("OpenedDoor"); k.doorLock = Go("Lock", 3, 3).transform;
-		k.gameObject.AddComponent<Entity>().objects.Add(k.doorLock); f.key = k.gameObject;
+		En(k, k.doorLock); f.key = k.gameObject;
 		Open();
 		Drag(-3, -3, -1, -3); Drag(-3, 0, -3, 3);
 		Tap(0, 0); Tap(0, 0); Tap(0, 0);
@@ -113,11 +113,11 @@ public class Levels001To019
 	{
 		var c = Level(17);
 		var pen = Go<Level017Pen>("Pen", -3, -3, 1); pen.penShadow = Sr("PenShadow"); pen.pencilCase = Off(Go<Transform>("PencilCase", 0, 3, 1)).gameObject;
-		pen.gameObject.AddComponent<Entity>().objects.Add(Sr("Hole", -3, 0).transform);
+		En(pen, Sr("Hole", -3, 0).transform);
 		var b = Go<Level017Blade>("Blade", 0, -3, 1); b.bladeShadow = Sr("BladeShadow"); b.keyShadow = Sr("KeyShadow"); b.openCut = Sr("OpenCut");
-		b.gameObject.AddComponent<Entity>().objects.Add(pen.pencilCase.transform);
+		En(b, pen.pencilCase.transform);
 		var k = Off(Go<Level017Key>("Key", 3, -3, 1)); k.controller = c; k.keyShadow = b.keyShadow; k.openedDoor = Sr("OpenedDoor", 3, 3);
-		k.gameObject.AddComponent<Entity>().objects.Add(k.openedDoor.transform); b.key = k.gameObject;
+		En(k, k.openedDoor.transform); b.key = k.gameObject;
 		Open();
 		Drag(-3, -3, -3, 0); Drag(0, -3, 0, 3); Drag(3, -3, 3, 3);
 		Assert.True(Done);

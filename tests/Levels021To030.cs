@@ -38,7 +38,7 @@ public class Levels021To030
 		var pw = Go("PrizeWheel", -1, 0);
 		var w = Go<Level022Wheel>("Wheel", -2, 2, 0, pw); w.gameObject.AddComponent<Rigidbody2D>(); w.transform.eulerAngles = new Vector3(0, 0, 100);
 		var a = Go<Level022Accelerator>("Accelerator", 3, -3, 3); a.direction = RotateDirrection.CW; a.wheel = w;
-		var t = Go<Level022Ticket>("Ticket", 2, 3, 1); t.gameObject.AddComponent<Entity>().objects.Add(Go("Door", -2, -2).transform);
+		var t = Go<Level022Ticket>("Ticket", 2, 3, 1); En(t, Go("Door", -2, -2).transform);
 		t.openDoors = Sr("Open"); t.controller = c; t.gameObject.SetActive(false);
 		var p = Off(Go<Level022PrizeTicket>("Prize", 0, -4, 1)); p.score = Go<TextMesh>("Score"); p.ticket = t.gameObject; p.wheel = w.gameObject; p.PrizeWheel = pw.transform; p.accelerator = a;
 		w.prizeTicket = p; w.acceleratorCollider = a.GetComponent<Collider2D>();
@@ -78,11 +78,11 @@ public class Levels021To030
 	public void Level025_OpenCupboardCloseValveMopPuddles()
 	{
 		var c = Level(25);
-		var box = Go<Level025Box>("Box", -3, 3, 1); box.shadow = Sr("BoxShadow"); box.gameObject.AddComponent<Entity>().objects.Add(Go("Spot", -1, 3).transform);
-		var key = Off(Go<Level025Key>("Key", -3, 1, 1)); key.gameObject.AddComponent<Entity>().objects.Add(Go("Cupboard", 0, 1).transform);
+		var box = Go<Level025Box>("Box", -3, 3, 1); box.shadow = Sr("BoxShadow"); En(box, Go("Spot", -1, 3).transform);
+		var key = Off(Go<Level025Key>("Key", -3, 1, 1)); En(key, Go("Cupboard", 0, 1).transform);
 		box.key = key.gameObject; key.openedDoor = Sr("Open"); key.closedDoor = Sr("Closed");
 		var bucket = Off(Go<Level025Bucket>("Bucket", 2, 3, 1)); bucket.water = Go("BucketWater").transform; key.bucket = bucket.gameObject;
-		var mop = Go<Level025Mop>("Mop", -0.6f, -1.45f, 1); mop.gameObject.AddComponent<Entity>();
+		var mop = Go<Level025Mop>("Mop", -0.6f, -1.45f, 1); En(mop);
 		mop.isActive = false; mop.scrubSpeed = 25; mop.bucket = bucket; mop.controller = c; mop.openedDoor = Sr("Door");
 		mop.mopPlace = Go("MopHead", 0, 0, 0, mop.gameObject).transform; mop.waters = new[] { Sr("Water0", 1, -3.5f), Sr("Water1", -2, -4) };
 		bucket.mop = mop;
@@ -104,9 +104,9 @@ public class Levels021To030
 	{
 		var c = Level(26);
 		var g = Go<Level026Grass>("Grass", -3, -3, 1);
-		var knife = Off(Go<Level026Knife>("Knife", -3, -3, 1)); knife.gameObject.AddComponent<Entity>();
+		var knife = Off(Go<Level026Knife>("Knife", -3, -3, 1)); En(knife);
 		var rope = Go("Rope", 1.665f, 2); knife.GetComponent<Entity>().objects.Add(rope.transform);
-		var key = Off(Go<Level026Key>("Key", 0, -1, 1, rope)); key.gameObject.AddComponent<Entity>().objects.Add(Go("Door", -2, 2).transform);
+		var key = Off(Go<Level026Key>("Key", 0, -1, 1, rope)); En(key, Go("Door", -2, 2).transform);
 		key.openedDoor = Sr("Open"); key.controller = c;
 		knife.rope = rope; knife.key = key.gameObject; knife.tr = Go("Room").transform; knife.shadow = Sr("Shadow");
 		g.knife = knife.gameObject;
@@ -121,7 +121,7 @@ public class Levels021To030
 	public void Level027_DragTheKeyToTheLock()
 	{
 		var c = Level(27);
-		var k = Go<Level027Key>("Key", -2, -3, 1); k.gameObject.AddComponent<Entity>().objects.Add(Go("Lock", 2, 1).transform);
+		var k = Go<Level027Key>("Key", -2, -3, 1); En(k, Go("Lock", 2, 1).transform);
 		k.controller = c; k.OpenedDoor = Sr("Door"); k.shadow = Sr("Shadow"); k.box = Go("Box");
 		Open();
 		Drag(-2, -3, 2, 1);
@@ -134,7 +134,7 @@ public class Levels021To030
 		var c = Level(28);
 		var sw = Off(Go<Level074Switch>("Valve", 0, 4, 1)); sw.arm = Sr("Arm"); sw.openedDoor = Sr("Door"); sw.controller = c;
 		var k1 = Go<Level028Key>("Key1", -3, -3, 1); var k2 = Go<Level028Key>("Key2", 3, -3, 1);
-		k1.gameObject.AddComponent<Entity>().objects.Add(Sr("Lock1", -2, 1).transform); k2.gameObject.AddComponent<Entity>().objects.Add(Sr("Lock2", 2, 1).transform);
+		En(k1, Sr("Lock1", -2, 1).transform); En(k2, Sr("Lock2", 2, 1).transform);
 		k1.otherKey = k2; k2.otherKey = k1; k1.valve = k2.valve = sw.gameObject;
 		Go<Level028Grass>("Grass", 3, -3, 1).key = k2.gameObject; k2.gameObject.SetActive(false);
 		Open();
@@ -164,11 +164,11 @@ public class Levels021To030
 		var c = Level(30);
 		var block = Go<Level030IceBlock>("IceBlock", -3, 3); block.smallPieces = 2;
 		var board = block.board = Go("Board", 0, 0.4f); // 0.4 up, as the chisel's spot and rest point imply
-		var cut = Off(Go<Level030Key>("Cutter", -3, -4, 1)); cut.gameObject.AddComponent<Entity>().objects.Add(Go("Lock", 0, -4).transform);
+		var cut = Off(Go<Level030Key>("Cutter", -3, -4, 1)); En(cut, Go("Lock", 0, -4).transform);
 		cut.openedDoor = Sr("Door"); cut.shadow = Sr("Shadow"); cut.lockElements = new[] { Sr("Chain") }; cut.controller = c; block.cutter = cut.GetComponent<Collider2D>();
 		block.bigPieces = new[] { Go<SpriteRenderer>("Big0", -2, 2, 0, board).transform, Go<SpriteRenderer>("Big1", 1, 2, 0, board).transform };
-		var h = Go<Level030IceHammer>("Hammer", 0, 0, 1, board); var he = h.gameObject.AddComponent<Entity>();
-		var b = Go<Level030IceBit>("Chisel", 0, 0, 1, board); var be = b.gameObject.AddComponent<Entity>();
+		var h = Go<Level030IceHammer>("Hammer", 0, 0, 1, board); var he = En(h);
+		var b = Go<Level030IceBit>("Chisel", 0, 0, 1, board); var be = En(b);
 		foreach (var p in new[] { Go<SpriteRenderer>("Small0", -2, 0, 0, board).transform, Go<SpriteRenderer>("Small1", 1, 0, 0, board).transform }) { he.objects.Add(p); be.objects.Add(p); }
 		h.block = b.block = block; h.bit = b; h.floorHammer = Go("FloorHammer"); b.iceHammer = h.gameObject;
 		var bit = Off(Go<Entity>("Bit", 3, 4.5f, 1)); bit.objects.Add(block.transform);

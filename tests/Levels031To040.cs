@@ -109,10 +109,10 @@ public class Levels031To040
 	public void Level036_BuildTheScarecrow()
 	{
 		var c = Level(36);
-		var bag = Go<Level036Bag>("Bag", 0, 2, 1); bag.gameObject.AddComponent<Entity>(); bag.controller = c;
+		var bag = Go<Level036Bag>("Bag", 0, 2, 1); En(bag); bag.controller = c;
 		bag.rope = Go("Rope", 0, 1, 0.8f, bag.gameObject).transform; Off(bag.rope);
 		var empty = Off(Go<Entity>("EmptyBag", -3, -2, 1)); empty.objects.Add(Go("Pole", 2, -3).transform); bag.emptyBag = empty.gameObject;
-		var jacket = Go<Level036Jacket>("Jacket", -3, 3, 1); jacket.gameObject.AddComponent<Entity>(); bag.jacket = jacket.gameObject;
+		var jacket = Go<Level036Jacket>("Jacket", -3, 3, 1); En(jacket); bag.jacket = jacket.gameObject;
 		var pumpkin = Go<Entity>("Pumpkin", 3, 3, 1); bag.pumpkin = jacket.pumpkin = pumpkin.gameObject;
 		var hat = Go<Entity>("Hat", 3, 0, 1); bag.hat = hat.gameObject; bag.hatPlace = Go("HatPlace", 1, 2).transform;
 		jacket.jacketShadow = Sr("JS"); jacket.emptyBag = empty.gameObject; jacket.body = Go("Body"); jacket.pumpkinPlace = Go("PumpkinPlace", 1, 1).transform;
@@ -146,7 +146,7 @@ public class Levels031To040
 		}
 		lk.emptyButton = lk.buttons[2];
 		board.SetActive(false);
-		var d = Go<Level037Detail>("Detail", -3, -3, 1); d.gameObject.AddComponent<Entity>(); lk.detail = d;
+		var d = Go<Level037Detail>("Detail", -3, -3, 1); En(d); lk.detail = d;
 		var key = Off(Go<Entity>("Key", 3, -1, 1)); key.objects.Add(Go("Door", -3, 3).transform);
 		d.controller = c; d.key = key.gameObject; d.cover = Go("Cover", 3, -1).transform; d.openedDoor = Sr("Opened"); d.shadow = Sr("Shadow"); d.emptyCell = Sr("Cell");
 		Open();
@@ -169,7 +169,7 @@ public class Levels031To040
 		rope.wickRope = Go("Wick"); rope.wickRope.SetActive(false);
 		var barrel = Go<Level038Barrel>("Barrel", 3, -2); rope.barrel = barrel.transform;
 		var fire = Go<Animator>("Fire", 1, -1); rope.fire = fire.transform;
-		var knife = Go<Level038Knife>("Knife", -3, 0, 1); knife.gameObject.AddComponent<Entity>().objects.Add(Go("Cork", 3, 0).transform);
+		var knife = Go<Level038Knife>("Knife", -3, 0, 1); En(knife, Go("Cork", 3, 0).transform);
 		knife.cork = knife.GetComponent<Entity>().objects[0].gameObject; knife.rope = rope.gameObject;
 		barrel.lantern = lantern; barrel.explosion = Sr("Explosion"); barrel.openedDoor = Sr("Door"); barrel.rope = rope;
 		barrel.controller = c; barrel.sparks = Go<ParticleSystem>("Sparks"); barrel.fire = fire.gameObject;
@@ -229,7 +229,7 @@ public class Levels031To040
 		k.animals = new Level040Animal[2]; k.shadows = new Level040Shadow[2];
 		for (int i = 0; i < 2; i++)
 		{
-			var a = Go<Level040Animal>("Animal" + i, 2 - 4 * i, 0, 1); var e = a.gameObject.AddComponent<Entity>();
+			var a = Go<Level040Animal>("Animal" + i, 2 - 4 * i, 0, 1); var e = En(a);
 			e.objects.Add(places[0].transform); e.objects.Add(places[1].transform);
 			a.currPlace = places[1 - i].transform; a.winningPlace = places[i].transform; a.controller = k; places[1 - i].currAnimal = a.transform;
 			var s = Go<Level040Shadow>("Shadow" + i, 4 * i - 2, 3, 1); s.shadow = s.GetComponent<SpriteRenderer>(); s.silhouette = Sr("Silhouette" + i);

@@ -4,16 +4,6 @@ using static Play;
 
 public class Levels041To050
 {
-	static Entity En(Component c, params Transform[] to)
-	{
-		var e = c.gameObject.AddComponent<Entity>(); e.objects.AddRange(to); return e;
-	}
-
-	static void Shake()
-	{
-		for (int i = 0; i < 4; i++) { Player.acceleration = new Vector3(i % 2 == 0 ? 3 : 0, 0, -1); Player.Frame(); }
-	}
-
 	[Fact]
 	public void Level041_SolveTheBoardShakeTheBrushInTheJar()
 	{

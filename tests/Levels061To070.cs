@@ -52,11 +52,11 @@ public class Levels061To070
 		var c = Level(63);
 		var cv = Go<Level063Cover>("Cover", -3, 5, 1); var gr = Off(Go<Level063Grill>("Grill", -3, 3, 1));
 		var tw = Go<Level063Towel>("Towel", 3, 5, 1); var mg = Off(Go<Entity>("Magnet", 3, 3, 0.5f));
-		var mop = Go<Level063Mop>("Mop", 0, 3, 0.5f); mop.gameObject.AddComponent<Entity>().enabled = false;
-		var mm = Go<Level063MagnetMop>("MagnetMop", 2, -3, 0.5f); var mme = mm.gameObject.AddComponent<Entity>(); mm.gameObject.SetActive(false);
-		var wr = Off(Go<Level063Wrench>("Wrench", -3, -1, 0.5f)); var wre = wr.gameObject.AddComponent<Entity>();
+		var mop = Go<Level063Mop>("Mop", 0, 3, 0.5f); En(mop).enabled = false;
+		var mm = Go<Level063MagnetMop>("MagnetMop", 2, -3, 0.5f); var mme = En(mm); mm.gameObject.SetActive(false);
+		var wr = Off(Go<Level063Wrench>("Wrench", -3, -1, 0.5f)); var wre = En(wr);
 		var tr = Go<Level063Truck>("Truck", 3, -6, 1); var d = tr.gameObject.AddComponent<DragBehaviours>(); d.axis = DragAxis.X; d.endValue = 0;
-		var k = Go<Level063Key>("Key", 4, 1, 0.5f); var ke = k.gameObject.AddComponent<Entity>(); k.gameObject.SetActive(false);
+		var k = Go<Level063Key>("Key", 4, 1, 0.5f); var ke = En(k); k.gameObject.SetActive(false);
 		cv.objects = new SpriteRenderer[0]; cv.grill = gr.GetComponent<Collider2D>(); gr.magnetMop = mme; gr.wrench = wr.transform;
 		tw.magnet = mg.GetComponent<Collider2D>(); mop.magnetMop = mm.gameObject; mop.magnet = mg; mm.shadow = Sr("Shadow"); mm.wrench = wre;
 		tr.nuts = new[] { Go("N1", -4, -4).transform, Go("N2", -2, -4).transform, Go("N3", 2, -4).transform, Go("N4", 4, -4).transform }; tr.wrench = wre;
@@ -94,9 +94,9 @@ public class Levels061To070
 	{
 		var c = Level(65);
 		var pic = Go<Level065Picture>("Picture", -3, 5, 1);
-		var key = Off(Go<Level065Key>("Key", -3, 4, 0.5f)); var ke = key.gameObject.AddComponent<Entity>(); ke.objects.Add(Go("Keyhole", 3, -1).transform);
+		var key = Off(Go<Level065Key>("Key", -3, 4, 0.5f)); var ke = En(key); ke.objects.Add(Go("Keyhole", 3, -1).transform);
 		var box = Off(Go<Level065Box>("Box", -3, -3, 1));
-		var st = Go<Level065Stethoscope>("Stethoscope", 3, -5, 0.5f); var ste = st.gameObject.AddComponent<Entity>(); st.gameObject.SetActive(false);
+		var st = Go<Level065Stethoscope>("Stethoscope", 3, -5, 0.5f); var ste = En(st); st.gameObject.SetActive(false);
 		var lk = Go<Level065Lock>("Lock", -3, 1, 1); var cu = Go("CloseUp", 3, 2, 3, lk.gameObject); cu.SetActive(false);
 		var kn = Go<Level065Knob>("Knob", 0, 0, 1.6f, cu); kn.gameObject.AddComponent<RotateBehaviour>();
 		pic.key = key.GetComponent<Collider2D>(); key.close = Sr("Close"); key.open = Sr("Open"); key.box = box.GetComponent<Collider2D>();
@@ -117,9 +117,9 @@ public class Levels061To070
 		var c = Level(66);
 		var sc = Go<Level066Scales>("Scales", 0, -6); sc.pigletWeight = 9;
 		var pan = Go("PigletPan", -3, 0).transform;
-		Level066Acorn Acorn(float x) { var a = Go<Level066Acorn>("Acorn", x, 4, 0.5f); var e = a.gameObject.AddComponent<Entity>(); e.enabled = false; e.objects.Add(pan); a.scales = sc; return a; }
+		Level066Acorn Acorn(float x) { var a = Go<Level066Acorn>("Acorn", x, 4, 0.5f); var e = En(a); e.enabled = false; e.objects.Add(pan); a.scales = sc; return a; }
 		Acorn(-2); Acorn(-1);
-		var o = Go<Level066Object>("Pumpkin", 3, -4, 0.5f); o.weight = 11; o.scales = sc; o.gameObject.AddComponent<Entity>().objects.Add(Go("Pan", 3, 0).transform);
+		var o = Go<Level066Object>("Pumpkin", 3, -4, 0.5f); o.weight = 11; o.scales = sc; En(o, Go("Pan", 3, 0).transform);
 		sc.arrow = Go("Arrow").transform; sc.openedDoors = Sr("Doors"); sc.pumpkin = Sr("PumpkinSr"); sc.controller = c; sc.objects = new[] { o.GetComponent<Collider2D>() };
 		Open();
 		Tap(-2, 4); Tap(-1, 4); Drag(-2, -2.2f, -3, 0); Drag(-1, -2.2f, -3, 0); Drag(3, -4, 3, 0, 2.5f);
@@ -195,7 +195,7 @@ public class Levels061To070
 	public void Level070_MeltTheIciclesAndTurnTheIceArm()
 	{
 		var c = Level(70);
-		var bu = Go<Level070Bucket>("Bucket", -3, -0.5f, 0.6f); bu.gameObject.AddComponent<FreeDragBehaviours>(); var be = bu.gameObject.AddComponent<Entity>(); be.enabled = false;
+		var bu = Go<Level070Bucket>("Bucket", -3, -0.5f, 0.6f); bu.gameObject.AddComponent<FreeDragBehaviours>(); var be = En(bu); be.enabled = false;
 		be.objects.Add(Go("Drain", 0, -3).transform); bu.burnerPosition = new Vector3(3, -0.5f, 0);
 		bu.waterLevel = Go("WaterLevel").transform; bu.waterFlow = Go("WaterFlow").transform; bu.waterFlow.gameObject.SetActive(false); bu.hot = Sr("Hot"); bu.Puddle = Sr("Puddle");
 		var sd = Go<Level070Snowdrift>("Snowdrift", 3, 3, 1); sd.layers = new[] { Sr("L1"), Sr("L2"), Sr("L3") }; sd.bucket = bu;

@@ -10,7 +10,7 @@ public class Levels071To080
 	{
 		var c = Level(71);
 		var k = Go<Level071Controller>("Ctl"); k.speed = 1.5f; k.cover = Sr("Cover").transform; k.doors = Sr("Doors"); k.picture = Sr("Pic"); k.controller = c;
-		var p = Off(Go<Level071Palette>("Palette", 2, 3, 1)); p.gameObject.AddComponent<Entity>().objects.Add(Go("Place", 2, -3).transform);
+		var p = Off(Go<Level071Palette>("Palette", 2, 3, 1)); En(p, Go("Place", 2, -3).transform);
 		p.board = Go("Board", 0, -1); p.board.SetActive(false); p.palette = Sr("PalSprite");
 		var b = Go<Level071Button>("B", 0, 0, 1, p.board); b.dropCycleDelay = 1.6f; b.controller = k; k.buttons = new[] { b };
 		b.drop = Go<SpriteRenderer>("Drop", 0, 3.25f, 0, b.gameObject);
@@ -66,8 +66,8 @@ public class Levels071To080
 		var c = Level(74);
 		var sw = Off(Go<Level074Switch>("Switch", 0, 4, 1)); sw.arm = Sr("Arm"); sw.openedDoor = Sr("Door"); sw.controller = c;
 		var v = Off(Go<Level074Valve>("Valve", -2, 0, 1)); v.gameObject.AddComponent<SlideBehaviours>(); v.wallSwitch = sw.GetComponent<Collider2D>(); v.steam = Go<ParticleSystem>("Steam");
-		var o = Go<Level074Oiler>("Oiler", 2, -3, 1); var oe = o.gameObject.AddComponent<Entity>(); o.valve = v.GetComponent<Collider2D>(); o.shadow = Sr("Shadow"); o.rust = Sr("Rust", 2, 2);
-		var s = Go<Level074Stone>("Stone", -2, -3, 1); s.gameObject.AddComponent<Entity>().objects.Add(Go("Pipe", 1, -0.3f).transform);
+		var o = Go<Level074Oiler>("Oiler", 2, -3, 1); var oe = En(o); o.valve = v.GetComponent<Collider2D>(); o.shadow = Sr("Shadow"); o.rust = Sr("Rust", 2, 2);
+		var s = Go<Level074Stone>("Stone", -2, -3, 1); En(s, Go("Pipe", 1, -0.3f).transform);
 		s.oiler = oe; s.hole = Sr("Hole"); s.dent = Sr("Dent"); s.oil = Sr("Oil", -1, 2);
 		Open();
 		Drag(-2, -3, 1, -0.3f, 1.5f); Drag(-2, -3, 1, -0.3f, 1.5f);
@@ -104,8 +104,8 @@ public class Levels071To080
 		k.shafts = new[] { Go<Level076Shaft>("S0", -1, 0, 0, bs.board), Go<Level076Shaft>("S1", 1, 0, 0, bs.board) };
 		foreach (var s in k.shafts) { s.state = 3; s.controller = k; }
 		var b = Go<Level076Button>("Btn", 0, 1, 1, bs.board); b.shaft = k.shafts[0]; b.secondShaft = k.shafts[1]; b.controller = k; k.buttons = new[] { b };
-		var sk = Off(Go<Level076Skeleton>("Skel", 2, -1, 1)); sk.gameObject.AddComponent<Entity>().objects.Add(Go("Hole", 2, 3).transform); sk.board = bs.board;
-		var st = Go<Level076Stone>("Stone", -2, -1, 1); st.gameObject.AddComponent<Entity>().objects.Add(Go("Glass", -2, 3).transform);
+		var sk = Off(Go<Level076Skeleton>("Skel", 2, -1, 1)); En(sk, Go("Hole", 2, 3).transform); sk.board = bs.board;
+		var st = Go<Level076Stone>("Stone", -2, -1, 1); En(st, Go("Glass", -2, 3).transform);
 		st.skeleton = sk.GetComponent<Collider2D>(); st.shadow = Sr("Shadow");
 		Open();
 		Drag(-2, -1, -2, 3); Drag(2, -1, 2, 3); Tap(0, 1);
@@ -137,10 +137,10 @@ public class Levels071To080
 		for (int i = 0; i < 6; i++)
 		{
 			var b = sh.books[i] = Go<Level077Book>("K" + i, -3 + 1.2f * at[i], 0, 1, bd);
-			var e = b.gameObject.AddComponent<Entity>(); foreach (var p in pl) e.objects.Add(p.transform);
+			var e = En(b); foreach (var p in pl) e.objects.Add(p.transform);
 			b.currPlace = pl[at[i]].transform; b.winningPlaces = new[] { pl[i].transform }; b.сontroller = sh; pl[at[i]].currBook = b.transform;
 		}
-		var cl = Go<Level077Clock>("Clock", -2, -3, 1); cl.gameObject.AddComponent<Entity>().objects.Add(Go("Mirror", -2, 3).transform);
+		var cl = Go<Level077Clock>("Clock", -2, -3, 1); En(cl, Go("Mirror", -2, 3).transform);
 		cl.shelfBtnCollider = sh.GetComponent<Collider2D>(); cl.shadow = Sr("Shadow");
 		Go<Level077Cover>("Cover", -2, -3, 1.2f).gameObject.AddComponent<SlideBehaviours>();
 		Open();
@@ -191,7 +191,7 @@ public class Levels071To080
 		var c = Level(80);
 		var d = Off(Go<Level080Detonator>("Det", 0, 3, 1)); d.handle = Sr("Handle").transform; d.explodingObjects = new[] { Go("Rock") };
 		d.doors = Sr("Doors"); d.explosion = Sr("Flash"); d.controller = c;
-		var s = Go<Level080Snow>("Snow", -2, 0, 0.8f); var e = s.gameObject.AddComponent<Entity>();
+		var s = Go<Level080Snow>("Snow", -2, 0, 0.8f); var e = En(s);
 		var p = new Level080Pyramid[3];
 		for (int i = 0; i < 3; i++)
 		{

@@ -194,7 +194,7 @@ public class Levels081To090
 		Open();
 		Drag(0, 5, 0, 6); Player.Wait(1);
 		for (int i = 0; i < 3; i++) Drag(i * 3 - 3, 2, i * 3 - 2, 2);
-		for (int i = 0; i < 4; i++) { Player.acceleration = new Vector3(i % 2 * 3, 0, -1); Player.Frame(); }
+		Shake();
 		Player.acceleration = new Vector3(0, 0, -1); Player.Wait(1.5f);
 		for (int i = 0; i < 3; i++) Drag(0, -0.8f, i * 3 - 3, -3);
 		for (int i = 0; i < 3; i++) Drag(i * 3 - 3, -5, i * 3 - 3, -7);

@@ -51,6 +51,20 @@ public static class Play
 		return c;
 	}
 
+	/// <summary>An Entity on c's object whose targets are `to`.</summary>
+	public static Entity En(Component c, params Transform[] to)
+	{
+		var e = c.gameObject.AddComponent<Entity>();
+		e.objects.AddRange(to);
+		return e;
+	}
+
+	/// <summary>Shakes the phone: four frames of jolts of the accelerometer.</summary>
+	public static void Shake()
+	{
+		for (int i = 0; i < 4; i++) { Player.acceleration = new Vector3(i % 2 * 3, 0, -1); Player.Frame(); }
+	}
+
 	/// <summary>Registers the prefab and opens it as the player does, from the level select.</summary>
 	public static void Open()
 	{
