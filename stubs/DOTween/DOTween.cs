@@ -90,7 +90,7 @@ namespace DG.Tweening
 
         internal static T Add<T>(T t) where T : Tween
         {
-            if (driver == null || driver.gameObject == null)
+            if (driver == null) // destroyed compares equal to null
             {
                 // First tween, or the scene (and the driver with it) has been torn down.
                 foreach (var old in tweens) old.dead = true;
@@ -168,9 +168,8 @@ namespace DG.Tweening.Plugins
             switch (ease)
             {
                 case Ease.Linear: return t;
-                case Ease.OutQuad: return 1f - MathF.Pow(1f - t, 2);
                 case Ease.InOutExpo: return t < 0.5f ? MathF.Pow(2f, 20f * t - 10f) / 2f : (2f - MathF.Pow(2f, 10f - 20f * t)) / 2f;
-                default: return 1f - (1f - t) * (1f - t); // Unset: DOTween's default, OutQuad
+                default: return 1f - MathF.Pow(1f - t, 2); // OutQuad, also DOTween's default for Unset
             }
         }
     }

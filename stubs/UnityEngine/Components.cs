@@ -6,12 +6,10 @@ namespace UnityEngine;
 
 public class Renderer : Component
 {
-    bool m_Enabled = true;
     Material m_Material;
-    int m_SortingOrder;
 
-    public bool enabled { get => m_Enabled; set => m_Enabled = value; }
-    public int sortingOrder { get => m_SortingOrder; set => m_SortingOrder = value; }
+    public bool enabled { get; set; } = true;
+    public int sortingOrder { get; set; }
     // As in Unity, the first read makes this renderer its own copy of the shared material.
     public Material material
     {
@@ -29,14 +27,10 @@ public class Renderer : Component
 
 public sealed class SpriteRenderer : Renderer
 {
-    Sprite m_Sprite;
-    Color m_Color = Color.white;
-    bool m_FlipX, m_FlipY;
-
-    public Sprite sprite { get => m_Sprite; set => m_Sprite = value; }
-    public Color color { get => m_Color; set => m_Color = value; }
-    public bool flipX { get => m_FlipX; set => m_FlipX = value; }
-    public bool flipY { get => m_FlipY; set => m_FlipY = value; }
+    public Sprite sprite { get; set; }
+    public Color color { get; set; } = Color.white;
+    public bool flipX { get; set; }
+    public bool flipY { get; set; }
 }
 
 public class Material : Object
@@ -91,7 +85,7 @@ public sealed class ParticleSystem : Component
         readonly ParticleSystem m_PS;
         internal EmissionModule(ParticleSystem ps) { m_PS = ps; }
         public MinMaxCurve rateOverTime { get => m_PS.m_RateOverTime; set => m_PS.m_RateOverTime = value; }
-        }
+    }
 
     MinMaxCurve m_RateOverTime = 10f;
 
@@ -120,10 +114,8 @@ public sealed class AudioClip : Object
 
 public sealed class AudioSource : Behaviour
 {
-    bool m_Mute, m_PlayOnAwake = true;
-
-    public bool mute { get => m_Mute; set => m_Mute = value; }
-    public bool playOnAwake { get => m_PlayOnAwake; set => m_PlayOnAwake = value; }
+    public bool mute { get; set; }
+    public bool playOnAwake { get; set; } = true;
 
     [NonSerialized] bool m_Playing;
     public AudioClip clip;
@@ -132,19 +124,17 @@ public sealed class AudioSource : Behaviour
     public void Play()
     {
         m_Playing = isActiveAndEnabled;
-        if (m_Playing && clip != null && !m_Mute) Player.Emit("sound: " + clip.name);
+        if (m_Playing && clip != null && !mute) Player.Emit("sound: " + clip.name);
     }
     public void Stop() { m_Playing = false; }
     public void PlayOneShot(AudioClip clip, float volumeScale)
     {
         if (clip == null || !isActiveAndEnabled) return;
-        if (!m_Mute) Player.Emit("sound: " + clip.name);
+        if (!mute) Player.Emit("sound: " + clip.name);
     }
 }
 
 public sealed class TextMesh : Component
 {
-    string m_Text = "";
-
-    public string text { get => m_Text; set => m_Text = value; }
+    public string text { get; set; } = "";
 }

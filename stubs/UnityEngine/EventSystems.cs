@@ -1,8 +1,6 @@
 // A plain stand-in for part of the Unity engine (UnityEngine.EventSystems and pointer dispatch), written for this project.
 // Pointer events go out as an EventSystem with a touch input module and a Physics2DRaycaster sends them.
-using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine.EventSystems;
 
@@ -93,13 +91,8 @@ internal static class PointerInput
 {
     static PointerEventData s_Press;
     static GameObject s_Enter; // the hovered object
-    static Vector2 s_Position = new Vector2(540f, 960f);
 
-    internal static void Reset()
-    {
-        s_Press = null; s_Enter = null;
-        s_Position = new Vector2(540f, 960f);
-    }
+    internal static void Reset() { s_Press = null; s_Enter = null; }
 
     static Vector2 ToScreen(Vector2 world) => Camera.main.WorldToScreenPoint(world);
     static PointerEventData NewData(Vector2 screen) => new PointerEventData(EventSystem.current) { position = screen };
@@ -110,18 +103,14 @@ internal static class PointerInput
         Collider2D best = null;
         int bestOrder = 0;
         float bestZ = 0f;
-        foreach (var g in Engine.s_Objects)
+        foreach (var col in Physics2D.Colliders())
         {
-            if (!g.activeInHierarchy) continue;
-            foreach (var c in g.m_Components)
-            {
-                if (!(c is Collider2D col) || !col.enabled || !col.OverlapPoint(world)) continue;
-                var sr = g.GetComponent<SpriteRenderer>();
-                int order = sr != null ? sr.sortingOrder : 0;
-                float z = g.m_Transform.position.z;
-                if (best == null || order > bestOrder || (order == bestOrder && (z < bestZ || (z == bestZ && col.m_Id > best.m_Id))))
-                { best = col; bestOrder = order; bestZ = z; }
-            }
+            if (!col.OverlapPoint(world)) continue;
+            var sr = col.GetComponent<SpriteRenderer>();
+            int order = sr != null ? sr.sortingOrder : 0;
+            float z = col.transform.position.z;
+            if (best == null || order > bestOrder || (order == bestOrder && (z < bestZ || (z == bestZ && col.m_Id > best.m_Id))))
+            { best = col; bestOrder = order; bestZ = z; }
         }
         return best != null ? best.gameObject : null;
     }
@@ -132,7 +121,6 @@ internal static class PointerInput
         if (s_Press != null) Up(world);
         Vector2 screen = ToScreen(world);
         Input.MoveTo(screen);
-        s_Position = screen;
         var d = NewData(screen);
         d.pressPosition = screen;
         d.eligibleForClick = true;
@@ -147,11 +135,10 @@ internal static class PointerInput
     {
         Engine.RunStarts();
         Vector2 screen = ToScreen(world);
+        var d = s_Press ?? NewData(Input.mousePosition);
         Input.MoveTo(screen);
-        var d = s_Press ?? NewData(s_Position);
         d.delta = screen - d.position;
         d.position = screen;
-        s_Position = screen;
         Hover(d, Raycast(world));
         if (s_Press == null || d.pointerDrag == null || !d.IsPointerMoving()) return;
         if (!d.dragging && (!d.useDragThreshold || (d.pressPosition - d.position).sqrMagnitude >= 100f))
@@ -173,12 +160,11 @@ internal static class PointerInput
     internal static void Up(Vector2 world)
     {
         Engine.RunStarts();
-        Vector2 screen = ToScreen(world);
-        if (s_Press == null) { Move(world); Input.MoveTo(screen); return; }
-        if ((screen - s_Press.position).sqrMagnitude > 0f) Move(world);
+        if (s_Press == null) { Move(world); return; }
+        // Input.mousePosition follows the press, so it is at the point once any move is sent.
+        if ((ToScreen(world) - s_Press.position).sqrMagnitude > 0f) Move(world);
         var d = s_Press;
         s_Press = null;
-        Input.MoveTo(screen);
         var hit = Raycast(world);
         d.delta = new Vector2(0f, 0f);
         ExecuteEvents.Execute(d.pointerPress, d, ExecuteEvents.pointerUpHandler);
@@ -216,9 +202,9 @@ internal static class PointerInput
             bool found = false, clicked = false;
             foreach (var c in g.m_Components.ToArray())
             {
-                if (!(c is UnityEngine.UI.Selectable) || !(c is IPointerClickHandler h) || !((Behaviour)c).isActiveAndEnabled) continue;
+                if (!(c is UnityEngine.UI.Selectable s) || !(c is IPointerClickHandler h) || !s.isActiveAndEnabled) continue;
                 found = true;
-                if (!Interactable(c)) continue;
+                if (!s.IsInteractable()) continue;
                 var d = NewData(ToScreen(g.m_Transform.position));
                 d.pressPosition = d.position;
                 d.pointerPress = g;
@@ -229,13 +215,5 @@ internal static class PointerInput
             if (found) return clicked;
         }
         return false;
-    }
-
-    static bool Interactable(Component c)
-    {
-        var m = c.GetType().GetMethod("IsInteractable", BindingFlags.Public | BindingFlags.Instance, Type.EmptyTypes);
-        if (m != null && m.ReturnType == typeof(bool)) return (bool)m.Invoke(c, null);
-        var p = c.GetType().GetProperty("interactable", BindingFlags.Public | BindingFlags.Instance);
-        return p == null || p.PropertyType != typeof(bool) || (bool)p.GetValue(c);
     }
 }

@@ -24,6 +24,14 @@ public static class Mathf
     public static float DeltaAngle(float current, float target) { float d = Repeat(target - current, 360f); if (d > 180f) d -= 360f; return d; }
 
     public static int RoundToInt(float f) => (int)Math.Round(f);
+
+    // An angle in 0..360 (360 itself becomes 0).
+    internal static float WrapAngle(float a)
+    {
+        a %= 360f;
+        if (a < 0f) a += 360f;
+        return a >= 360f ? 0f : a;
+    }
 }
 
 public static class Random

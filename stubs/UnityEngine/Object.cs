@@ -144,6 +144,8 @@ internal static class Cloner
 
     static bool IsList(Type t) => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
     static bool IsSystem(Type t) => t.Assembly == typeof(object).Assembly || (t.Namespace != null && t.Namespace.StartsWith("System"));
+    // A class or struct copied field by field: the engine's own, or a game type marked [Serializable].
+    static bool Copyable(Type t) => t.Assembly == s_Engine || ((t.Attributes & TypeAttributes.Serializable) != 0 && !IsSystem(t));
 
     static bool Serialisable(Type t)
     {
@@ -155,7 +157,7 @@ internal static class Cloner
     static bool Element(Type t) =>
         t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)
         || (!t.IsArray && !IsList(t) && !typeof(Delegate).IsAssignableFrom(t) && !t.IsInterface
-            && (t.Assembly == s_Engine || ((t.Attributes & TypeAttributes.Serializable) != 0 && !IsSystem(t))));
+            && Copyable(t));
 
     static object Value(object v, Dictionary<object, object> map)
     {
@@ -180,7 +182,7 @@ internal static class Cloner
             foreach (var item in (IList)v) { var e = Value(item, map); if (e == Skip) return Skip; c.Add(e); }
             return c;
         }
-        if (t.Assembly == s_Engine || ((t.Attributes & TypeAttributes.Serializable) != 0 && !IsSystem(t)))
+        if (Copyable(t))
         {
             var c = Create(t);
             map[v] = c;

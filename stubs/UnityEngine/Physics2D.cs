@@ -2,6 +2,7 @@
 // Bodies move by their velocities; overlaps are found with rotation and scale ignored; there is no collision response.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine;
 
@@ -67,24 +68,15 @@ public static class Physics2D
 {
     internal static HashSet<(int, int)> s_Contacts = new HashSet<(int, int)>();
 
-    static List<Collider2D> Colliders()
-    {
-        var r = new List<Collider2D>();
-        foreach (var g in Engine.s_Objects)
-            if (g.activeInHierarchy)
-                foreach (var c in g.m_Components) if (c is Collider2D col && col.enabled) r.Add(col);
-        return r;
-    }
+    // The enabled colliders of the scene's active objects (also the pointer's raycast targets).
+    internal static List<Collider2D> Colliders() => Engine.Active<Collider2D>().Where(c => c.enabled).ToList();
 
     static bool Moving(Rigidbody2D rb) => (object)rb != null && rb.simulated && rb.bodyType != RigidbodyType2D.Static;
 
     // One physics step: integrate velocities, then send OnCollisionEnter2D for new overlaps of a moving body.
     internal static void Step(float dt)
     {
-        var bodies = new List<Rigidbody2D>();
-        foreach (var g in Engine.s_Objects)
-            if (g.activeInHierarchy)
-                foreach (var c in g.m_Components) if (c is Rigidbody2D rb && Moving(rb)) bodies.Add(rb);
+        var bodies = Engine.Active<Rigidbody2D>().Where(Moving).ToList();
         foreach (var rb in bodies)
         {
             var t = rb.transform;

@@ -179,7 +179,7 @@ internal static class Engine
             if (c is MonoBehaviour mb)
             {
                 StopCoroutines(mb, co => true);
-                if (mb.m_EnabledState) { mb.m_EnabledState = false; Call(mb, "OnDisable"); }
+                Disable(mb);
             }
         foreach (var ch in go.m_Transform.m_Children.ToArray()) Deactivate(ch.m_GameObject);
     }
@@ -188,7 +188,12 @@ internal static class Engine
     {
         if (!(b is MonoBehaviour mb) || b.m_Destroyed || b.m_GameObject == null || !b.m_GameObject.m_InScene || !b.m_GameObject.activeInHierarchy) return;
         if (mb.enabled) Wake(mb);
-        else if (mb.m_EnabledState) { mb.m_EnabledState = false; Call(mb, "OnDisable"); }
+        else Disable(mb);
+    }
+
+    static void Disable(MonoBehaviour mb)
+    {
+        if (mb.m_EnabledState) { mb.m_EnabledState = false; Call(mb, "OnDisable"); }
     }
 
     internal static List<GameObject> Tree(GameObject root)
@@ -213,7 +218,7 @@ internal static class Engine
             }
             s_Objects.Remove(g);
             foreach (var c in g.m_Components)
-                if (c is MonoBehaviour mb) { s_Behaviours.Remove(mb); s_PendingStart.Remove(mb); StopCoroutines(mb, co => true); CancelInvoke(mb); }
+                if (c is MonoBehaviour mb) { s_Behaviours.Remove(mb); Halt(mb); }
         }
         if (inScene && root.activeInHierarchy) Activate(root);
     }
@@ -253,16 +258,20 @@ internal static class Engine
         return r;
     }
 
+    // The components of type T on the scene's active objects, in scene order.
+    internal static IEnumerable<T> Active<T>()
+    {
+        foreach (var g in s_Objects)
+            if (g.activeInHierarchy)
+                foreach (var c in g.m_Components) if (c is T t) yield return t;
+    }
+
     // The scene's camera tagged MainCamera (else any camera), else a default one outside the scene.
     internal static Camera MainCamera()
     {
         Camera any = null;
-        foreach (var g in s_Objects)
-        {
-            if (!g.activeInHierarchy) continue;
-            foreach (var c in g.m_Components)
-                if (c is Camera cam && cam.enabled) { if (g.m_Tag == "MainCamera") return cam; any ??= cam; }
-        }
+        foreach (var cam in Active<Camera>())
+            if (cam.enabled) { if (cam.m_GameObject.m_Tag == "MainCamera") return cam; any ??= cam; }
         if (any != null) return any;
         if (!Object.Alive(s_DefaultCamera))
         {
@@ -293,9 +302,9 @@ internal static class Engine
         while (!co.m_Done)
         {
             var top = co.m_Stack.Peek();
-            bool more = false, ok = false;
-            try { more = top.MoveNext(); ok = true; }
-            finally { if (!ok) co.m_Done = true; }
+            bool more;
+            try { more = top.MoveNext(); }
+            catch { co.m_Done = true; throw; }
             if (co.m_Done) return;
             if (!more)
             {
@@ -368,7 +377,7 @@ internal static class Engine
         if (!(o is Component c)) { o.m_Destroyed = true; return; }
         if (c is MonoBehaviour mb && c.m_GameObject.m_InScene)
         {
-            if (mb.m_EnabledState) { mb.m_EnabledState = false; Call(mb, "OnDisable"); }
+            Disable(mb);
             if (mb.m_Awoken) Call(mb, "OnDestroy");
         }
         c.m_GameObject.m_Components.Remove(c);
@@ -397,9 +406,14 @@ internal static class Engine
     static void Forget(Component c)
     {
         c.m_Destroyed = true;
-        if (!(c is MonoBehaviour mb)) return;
+        if (c is MonoBehaviour mb) Halt(mb);
+    }
+
+    // A behaviour leaving the scene: no Start, coroutines or Invokes any more.
+    static void Halt(MonoBehaviour mb)
+    {
+        s_PendingStart.Remove(mb);
         StopCoroutines(mb, co => true);
         CancelInvoke(mb);
-        s_PendingStart.Remove(mb);
     }
 }

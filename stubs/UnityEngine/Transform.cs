@@ -16,22 +16,19 @@ public class Transform : Component, IEnumerable
 
     internal Transform() { }
 
-    static Vector3 Add(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
-    static Vector3 Sub(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-    static float Wrap(float a) { a %= 360f; if (a < 0f) a += 360f; return a >= 360f ? 0f : a; }
-    static Vector3 Wrap(Vector3 e) => new Vector3(Wrap(e.x), Wrap(e.y), Wrap(e.z));
+    static Vector3 Wrap(Vector3 e) => new Vector3(Mathf.WrapAngle(e.x), Mathf.WrapAngle(e.y), Mathf.WrapAngle(e.z));
 
     public Vector3 localPosition { get => m_LocalPosition; set => m_LocalPosition = value; }
     public Vector3 position
     {
-        get => m_Parent == null ? m_LocalPosition : Add(m_Parent.position, m_LocalPosition);
-        set => m_LocalPosition = m_Parent == null ? value : Sub(value, m_Parent.position);
+        get => m_Parent == null ? m_LocalPosition : m_Parent.position + m_LocalPosition;
+        set => m_LocalPosition = m_Parent == null ? value : value - m_Parent.position;
     }
     public Vector3 localEulerAngles { get => Wrap(m_LocalEuler); set => m_LocalEuler = value; }
     public Vector3 eulerAngles
     {
-        get => Wrap(m_Parent == null ? m_LocalEuler : Add(m_Parent.eulerAngles, m_LocalEuler));
-        set => m_LocalEuler = m_Parent == null ? value : Sub(value, m_Parent.eulerAngles);
+        get => Wrap(m_Parent == null ? m_LocalEuler : m_Parent.eulerAngles + m_LocalEuler);
+        set => m_LocalEuler = m_Parent == null ? value : value - m_Parent.eulerAngles;
     }
     public Vector3 localScale { get => m_LocalScale; set => m_LocalScale = value; }
 

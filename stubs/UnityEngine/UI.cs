@@ -12,16 +12,12 @@ namespace UnityEngine.UI
 {
     public abstract class Graphic : Behaviour
     {
-        Color m_Color = Color.white;
-
-        public virtual Color color { get => m_Color; set => m_Color = value; }
+        public virtual Color color { get; set; } = Color.white;
     }
 
     public class Image : Graphic
     {
-        Sprite m_Sprite;
-
-        public Sprite sprite { get => m_Sprite; set => m_Sprite = value; }
+        public Sprite sprite { get; set; }
     }
 
     public class Text : Graphic
@@ -40,22 +36,11 @@ namespace UnityEngine.UI
     public class Button : Selectable, IPointerClickHandler
     {
         [Serializable]
-        public class ButtonClickedEvent : UnityEvent { internal object m_Owner; }
+        public class ButtonClickedEvent : UnityEvent { }
 
-        ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
-
-        // Listeners added in code belong to this button only: a clone that got the original's
-        // event (member-wise copy) starts with a fresh one, as Unity keeps runtime listeners.
-        public ButtonClickedEvent onClick
-        {
-            get
-            {
-                if (m_OnClick == null || (m_OnClick.m_Owner != null && !ReferenceEquals(m_OnClick.m_Owner, this)))
-                    m_OnClick = new ButtonClickedEvent();
-                m_OnClick.m_Owner = this;
-                return m_OnClick;
-            }
-        }
+        // Listeners added in code belong to this button only: Instantiate gives a clone its own
+        // event and copies no listeners (delegates are not serialised).
+        public ButtonClickedEvent onClick { get; } = new ButtonClickedEvent();
 
         public virtual void OnPointerClick(PointerEventData eventData)
         {

@@ -61,12 +61,6 @@ public struct Quaternion
 
     public static Quaternion identity => new Quaternion(0f, 0f, 0f, 1f);
 
-    static float Wrap(float a)
-    {
-        a %= 360f; if (a < 0f) a += 360f; if (a >= 360f) a -= 360f;
-        return a;
-    }
-
     public Vector3 eulerAngles
     {
         get
@@ -84,7 +78,7 @@ public struct Quaternion
                 ey = Math.Atan2(-2.0 * (x * z - w * y), 1.0 - 2.0 * (y * y + z * z));
             }
             const double r = 180.0 / Math.PI;
-            return new Vector3(Wrap((float)(ex * r)), Wrap((float)(ey * r)), Wrap((float)(ez * r)));
+            return new Vector3(Mathf.WrapAngle((float)(ex * r)), Mathf.WrapAngle((float)(ey * r)), Mathf.WrapAngle((float)(ez * r)));
         }
     }
 
