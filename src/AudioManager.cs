@@ -15,7 +15,6 @@ public class AudioManager : MonoBehaviour
 	void Awake()
 	{
 		Instance = this;
-		if (source == null) source = GetComponent<AudioSource>();
 	}
 
 	public void PlaySound(string name, float volume = 1f)

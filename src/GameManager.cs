@@ -8,9 +8,10 @@ public class GameManager : MonoBehaviour
 {
 	public static GameManager Instance;
 
+	// Levels 1..TutorialLevels greet the player with the character window; closing it starts the hint.
+	const int TutorialLevels = 3;
+
 	public int maxLevels = 100;
-	// Levels 1..tutorialLevels greet the player with the character window; closing it starts the hint.
-	public int tutorialLevels = 3;
 	public int currentLevel;
 
 	GameObject level;
@@ -45,16 +46,13 @@ public class GameManager : MonoBehaviour
 		}
 
 		CloseLevel();
-		UIManager.Instance.CloseAllWindows();
-		// The previous level's hint subscriptions die with it; the new level subscribes in its Start.
-		UICharacterWindow.Instance.onClose.ClearActions();
 
 		currentLevel = id;
 		level = Instantiate(prefab);
 		level.name = prefab.name;
 		UIManager.Instance.OpenPage(UIManager.Page.Game);
 
-		if (id <= tutorialLevels)
+		if (id <= TutorialLevels)
 		{
 			UICharacterWindow.Instance.Open(UICharacterWindows.messageWindow);
 		}
@@ -74,13 +72,12 @@ public class GameManager : MonoBehaviour
 		if (level == null) return;
 		CloseLevel();
 		currentLevel = 0;
-		UIManager.Instance.CloseAllWindows();
 		UIManager.Instance.OpenPage(UIManager.Page.Levels);
 	}
 
 	/// <summary>
 	/// Called by the level's LocationController: records the progress, which opens the next level in
-	/// the level select.
+	/// the level select (its buttons are refreshed whenever UIManager opens that page).
 	/// </summary>
 	public void LevelCompleted(int id)
 	{
@@ -89,13 +86,16 @@ public class GameManager : MonoBehaviour
 			PlayerPrefs.SetInt("CompletedLevels", id);
 			PlayerPrefs.Save();
 		}
-		UIManager.Instance.levelsController.UpdateLevelButtons();
 	}
 
 	void CloseLevel()
 	{
 		TutorialController.Instance.Reset();
-		if (UIKeyboardController.Instance.keyboard.activeSelf) UIKeyboardController.Instance.HideKeyboard();
+		UIKeyboardController.Instance.HideKeyboard();
+		UIManager.Instance.CloseAllWindows();
+		// The level's hint subscriptions die with it (else closing the rate window on the menu would
+		// show its hint); the next level subscribes in its Start.
+		UICharacterWindow.Instance.onClose.ClearActions();
 		if (level != null)
 		{
 			// Inactive at once, so nothing of the old level takes input or completes before it is gone.

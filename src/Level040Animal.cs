@@ -25,10 +25,11 @@ public class Level040Animal : MonoBehaviour
     void OnAnimalUse()
     {
         AudioManager.Instance.PlaySound("Tap");
+        Transform place = e.GetUsedObject();
         // The swap reads the old currPlace, so it runs before the win check.
-        e.GetUsedObject().GetComponent<Level040Place>().AnimalPlaced(this);
-        transform.DOMove(e.GetUsedObject().position, 0.3f);
-        e.startPosition = e.GetUsedObject().position;
+        place.GetComponent<Level040Place>().AnimalPlaced(this);
+        transform.DOMove(place.position, 0.3f);
+        e.startPosition = place.position;
         if (currPlace == winningPlace) {
             controller.CheckVictory();
         }

@@ -2,12 +2,13 @@ using UnityEngine;
 
 /// <summary>
 /// Once armed (Start, or Activate), counts jolts: frames where Input.acceleration changes by
-/// shakeThreshold or more. shakeCount jolts complete the shake.
+/// ShakeThreshold or more. ShakeCount jolts complete the shake.
 /// </summary>
 public class ShakePhoneBehaviours : MonoBehaviour
 {
-	public float shakeThreshold = 1.5f;
-	public int shakeCount = 3;
+	const float ShakeThreshold = 1.5f;
+	const int ShakeCount = 3;
+
 	public EngineEvent onShakeComplete = new EngineEvent();
 
 	bool isArmed;
@@ -31,9 +32,9 @@ public class ShakePhoneBehaviours : MonoBehaviour
 		if (!isArmed) return;
 
 		Vector3 acceleration = Input.acceleration;
-		if ((acceleration - lastAcceleration).magnitude >= shakeThreshold) jolts++;
+		if ((acceleration - lastAcceleration).magnitude >= ShakeThreshold) jolts++;
 		lastAcceleration = acceleration;
-		if (jolts < shakeCount) return;
+		if (jolts < ShakeCount) return;
 
 		isArmed = false;
 		onShakeComplete.Execute();

@@ -10,7 +10,7 @@ public abstract class TapBehaviour : MonoBehaviour, IPointerClickHandler
 
 	public void OnPointerClick(PointerEventData eventData)
 	{
-		if (!enabled) return;
+		// A disabled behaviour gets no click: the EventSystem skips it.
 		OnTap(Camera.main.ScreenToWorldPoint(eventData.position));
 	}
 }

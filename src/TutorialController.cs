@@ -9,8 +9,9 @@ public class TutorialController : MonoBehaviour
 {
 	public static TutorialController Instance;
 
+	const float DragDuration = 1f;
+
 	public Transform hand;
-	public float dragDuration = 1f;
 
 	Vector3 dragFrom, dragTo;
 
@@ -25,7 +26,6 @@ public class TutorialController : MonoBehaviour
 	public void Tap(Vector3 position)
 	{
 		Reset();
-		IsDrag = false;
 		hand.position = position;
 		hand.gameObject.SetActive(true);
 		Pulse();
@@ -57,6 +57,6 @@ public class TutorialController : MonoBehaviour
 	void Slide()
 	{
 		hand.position = dragFrom;
-		hand.DOMove(dragTo, dragDuration).SetDelay(0.3f).OnComplete(Slide);
+		hand.DOMove(dragTo, DragDuration).SetDelay(0.3f).OnComplete(Slide);
 	}
 }

@@ -11,22 +11,15 @@ public class UICharacterWindow : UIWindow
 	public EngineEvent onClose = new EngineEvent();
 	// Indexed by UICharacterWindows: the panel shown for each kind.
 	public GameObject[] panels;
-	public UICharacterWindows window;
-
-	void Awake()
-	{
-		Instance = this;
-	}
 
 	public override void Initialize()
 	{
-		// The window starts hidden, so Awake may not have run yet when the first level starts.
+		// Set here, not in Awake: the window starts hidden, so its Awake waits for the first Open.
 		Instance = this;
 	}
 
 	public void Open(UICharacterWindows kind)
 	{
-		window = kind;
 		for (int i = 0; i < panels.Length; i++)
 		{
 			panels[i].SetActive(i == (int)kind);

@@ -49,15 +49,9 @@ public class UIKeyboardController : MonoBehaviour
 		input += key.value;
 		if (input.Length < owner.password.Length) return;
 
-		if (input == owner.password)
-		{
-			input = "";
-			owner.OnCorrectPassword();
-		}
-		else
-		{
-			AudioManager.Instance.PlaySound("Error");
-			input = "";
-		}
+		bool isCorrect = input == owner.password;
+		input = "";
+		if (isCorrect) owner.OnCorrectPassword();
+		else AudioManager.Instance.PlaySound("Error");
 	}
 }

@@ -20,7 +20,6 @@ public class UILevelButton : MonoBehaviour
 
 	void Awake()
 	{
-		if (button == null) button = GetComponent<Button>();
 		button.onClick.AddListener(OnClick);
 	}
 

@@ -180,11 +180,9 @@ public static class MainScene
 		return go.AddComponent<T>();
 	}
 
-	static Text Label(string name, GameObject parent, string key)
+	static void Label(string name, GameObject parent, string key)
 	{
-		LocalizedText text = Node(name, parent).AddComponent<LocalizedText>();
-		text.localizedKey = key;
-		return text.GetComponent<Text>();
+		Node(name, parent).AddComponent<LocalizedText>().localizedKey = key;
 	}
 
 	// A uGUI button; clickFx adds UIButton (click sound and shake) for buttons whose handler has none.
