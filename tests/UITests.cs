@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -33,10 +34,10 @@ public class UITests
 		Player.Reset();
 		var output = new StringWriter();
 		TextWriter stdout = System.Console.Out;
-		System.Console.SetIn(new StringReader("click PlayButton\nlevel 1\nclick CharacterClose\ntap 0 0\nwait 2\nquit\n"));
+		System.Console.SetIn(new StringReader("click PlayButton\nlevel 1\nclick CharacterClose\ntap 0 0\nwait 2\nclick PauseButton\nclick Menu\nclick BackButton\nclick MenuButton\nwait 1\nclick RateButton\nclick CharacterClose\nquit\n"));
 		System.Console.SetOut(output);
 		try { Program.Main(); } finally { System.Console.SetOut(stdout); }
-		Assert.Contains("tutorial: tap hint at (0, 0)", output.ToString());
+		Assert.Single(output.ToString().Split("tutorial: tap hint").Skip(1));
 		Assert.Contains("sound: Scissors", output.ToString());
 		Assert.Contains("progress: 1 of 100 levels completed", output.ToString());
 	}
