@@ -15,6 +15,7 @@ public class Level058Clocks : TapBehaviour
 	public SpriteRenderer openedDoors;
 	public LocationController controller;
 	public Collider2D clockCollider;
+	public Level058WallClocks wallClocks;
 
 	public override void OnTap(Vector2 tapPosition)
 	{
@@ -32,6 +33,7 @@ public class Level058Clocks : TapBehaviour
 			StartCoroutine(Complete());
 			hourHand.DeactivateHand();
 			minuteHand.DeactivateHand();
+			wallClocks.Deactivate();
 		}
 	}
 

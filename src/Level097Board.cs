@@ -35,7 +35,8 @@ public class Level097Board : TapBehaviour
     /// </summary>
     public void Deactivate()
     {
-        boardCollider.enabled = false;
+        // Fetched here, as the board may never have been shown and its Start not have run.
+        GetComponent<Collider2D>().enabled = false;
         enabled = false;
     }
 }

@@ -169,7 +169,7 @@ public class Levels051To060
 		var c = Level(58);
 		Go<Level058Grass>("Grass", -4, -4.5f, 1); var mud = Go<Level058Mud>("Mud", 3, -4.5f, 2); mud.scrubSpeed = 10;
 		var clk = Go<Level058Clocks>("Board", 0, 0, 8); clk.gameObject.SetActive(false);
-		Go<Level058WallClocks>("WallClock", 0, 4.5f, 1).board = clk.gameObject;
+		clk.wallClocks = Go<Level058WallClocks>("WallClock", 0, 4.5f, 1); clk.wallClocks.board = clk.gameObject;
 		clk.openedDoors = Sr("Door"); clk.controller = c; clk.clockCollider = clk.GetComponent<Collider2D>();
 		var hands = new Level058Hand[2];
 		for (int i = 0; i < 2; i++)
@@ -183,6 +183,8 @@ public class Levels051To060
 		Tap(0, 4.5f);
 		Drag(-1.2f, 0, -2, 0.8f); Drag(2.8f, 0, 2, -0.8f, 3);
 		Assert.True(Done);
+		Tap(0, 4.5f);
+		Assert.Null(GameObject.Find("Board"));
 	}
 
 	[Fact]

@@ -125,6 +125,9 @@ public class Levels091To100
 	[Fact]
 	public void Level097_PhoneLighterTicketCode()
 	{
+		// Played in full, then again by a player who types the known code before the board was shown.
+		for (int run = 0; run < 2; run++)
+		{
 		var c = Level(97);
 		var li = Go<Entity>("Lighter", -3, -3, 1); var t = Off(Go<BoxCollider2D>("Ticket", 2, -3, 1));
 		var ph = Go<DragBehaviours>("Phone", 2, -3, 1); ph.axis = DragAxis.X; ph.endValue = 0; var p = ph.gameObject.AddComponent<Level097Phone>(); p.lighter = li; p.ticket = t;
@@ -136,8 +139,10 @@ public class Levels091To100
 		l.boardCollider = bd.GetComponent<Collider2D>(); l.coverCollider = cv.GetComponent<Collider2D>(); l.keyboardCollider = bd.keyboard; l.cover = Sr("OldCover"); l.newCover = Sr("NewCover");
 		bd.gameObject.SetActive(false);
 		Open();
-		Drag(2, -3, 0, -3); Drag(-3, -3, 2, -3, 3.5f); Drag(0, 2, -1, 2); Tap(1, 3); Tap(-3, 4); Type("2580");
+		if (run == 0) { Drag(2, -3, 0, -3); Drag(-3, -3, 2, -3, 3.5f); Drag(0, 2, -1, 2); Tap(1, 3); }
+		Tap(-3, 4); Type("2580");
 		Assert.True(Done);
+		}
 	}
 
 	[Fact]
