@@ -11,14 +11,6 @@ public class Level097Board : TapBehaviour
     public Collider2D lighter;
     public Collider2D keyboard;
 
-    private Collider2D boardCollider;
-
-
-    void Start()
-    {
-        boardCollider = GetComponent<Collider2D>();
-    }
-
     public override void OnTap(Vector2 tapPosition)
     {
         gameObject.SetActive(false);
