@@ -48,6 +48,7 @@ public class Level022PrizeTicket : TapBehaviour {
 		} else {
 			currScore = 100;
 		}
+		this.score.text = currScore + "/100";
 	}
 
 	public void Hide() {

@@ -16,6 +16,9 @@ public class Level044CodeLock : Keyboard
         AudioManager.Instance.PlaySound("Unlock");
         card.enabled = false;
         lamp.enabled = false;
+        // The lamp's running blink sequence turns its collider back on, so the lamp itself is
+        // switched off too.
+        lamp.GetComponent<Level044Lamp>().enabled = false;
         openedDoor.DOFade(1, 0.5f);
         base.OnCorrectPassword();
         // Hidden after base.OnCorrectPassword so the base logic runs while the lock is active.

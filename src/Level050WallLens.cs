@@ -32,7 +32,7 @@ public class Level050WallLens : TapBehaviour {
 
 	void Start () {
 		lensCollider = lens.GetComponent<Collider2D>();
-		wallLensCOllider = lens.GetComponent<Collider2D>();
+		wallLensCOllider = GetComponent<Collider2D>();
 		lensSprite = lens.GetComponent<SpriteRenderer>();
 		wallLensSprite = GetComponent<SpriteRenderer>();
 	}

@@ -44,8 +44,9 @@ public class Level052Frame : TapBehaviour {
 		transform.DOMove(pos, 0.3f)
 			.OnComplete(() => {
 				Fade();
-				// Victory is checked only when this frame has landed in its own slot.
-				if (position == index)
+				// Victory is checked only when this frame has landed in its own slot, and only by the
+				// second frame of the swap to land, so it runs once.
+				if (position == index && !film.isMoving)
 					film.CheckVictory();
 				film.isMoving = false;
 			});

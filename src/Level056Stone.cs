@@ -54,7 +54,8 @@ public class Level056Stone : TapBehaviour
 	{
 		// Hit passes true only once three jugs are already broken, so the jug holding the key is
 		// the one that breaks fourth.
-		for (int i = 0; i < jugs.Count; i++)
+		// Walked from the end, since a jug that breaks removes itself from the list.
+		for (int i = jugs.Count - 1; i >= 0; i--)
 		{
 			Vector3 jugPos = jugs[i].transform.position;
 			if (aimPos.x > (jugPos.x - 0.3) && aimPos.x < (jugPos.x + 0.3) && aimPos.y > (jugPos.y - 0.3) && aimPos.y < (jugPos.y + 0.3))

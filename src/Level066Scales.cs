@@ -30,7 +30,8 @@ public class Level066Scales : MonoBehaviour
 
     public void SetArrow()
     {
-        // Victory is checked after each tween; overlapping changes run CheckVictory per call.
+        // A running tween is dropped first, so only the latest change checks victory.
+        arrow.DOKill();
         arrow.DORotate(new Vector3(0, 0, 4.2f * (pigletWeight - totalWeight)), 0.5f).OnComplete(() =>
         {
             CheckVictory();

@@ -16,6 +16,8 @@ public class Level071Controller : MonoBehaviour {
 
 	public void CatchDrop() {
 		counter--;
+		// A step still running is finished first, so each catch raises the cover by the full 0.136.
+		cover.DOKill (true);
 		cover.DOLocalMoveY (cover.localPosition.y + 0.136f, 0.1f);
 		if (counter == 0) {
 			for (int i = 0; i < buttons.Length; i++) {

@@ -36,7 +36,7 @@ public class Level076Button : TapBehaviour
     }
 
     /// <summary>
-    /// Re-enables the collider 0.5 s after the tap.
+    /// Re-enables the collider 0.5 s after the tap, unless the button was deactivated meanwhile.
     /// </summary>
     public void PauseCollider()
     {
@@ -46,6 +46,6 @@ public class Level076Button : TapBehaviour
 
     void ActivateCollider()
     {
-        btnCollider.enabled = true;
+        btnCollider.enabled = enabled;
     }
 }

@@ -404,8 +404,8 @@ public class Level083Controller : MonoBehaviour
     }
 
     /// <summary>
-    /// Random probing for an empty cell; after 16 extra tries it gives up and returns an occupied
-    /// cell, which then gets a second child.
+    /// Random probing for an empty cell; after 16 extra tries it takes the first empty cell in child
+    /// order instead.
     /// </summary>
     private Level083Cell GetFreeCell()
     {
@@ -420,6 +420,7 @@ public class Level083Controller : MonoBehaviour
             if(safeWhile > maxLine * maxLine)
             {
                 Debug.Log("GetFreeCell - Infinity");
+                r = System.Array.FindIndex(cellsOnLine, cell => cell.GetChild() == null);
                 break;
             }
         }

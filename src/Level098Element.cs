@@ -38,8 +38,10 @@ public class Level098Element : TapBehaviour
         elementCollider.transform.DOScale(1f, 0.1f);
         transform.DORotate(new Vector3(0f, 0f, state * stepAngle), 0.3f).OnComplete(()=>
         {
-            // The collider is re-enabled after the rotation ends.
-            elementCollider.enabled = true;
+            // The collider is re-enabled after the rotation ends, unless the puzzle was solved
+            // meanwhile.
+            if(isActive)
+                elementCollider.enabled = true;
         });
     }
 

@@ -43,7 +43,12 @@ public class Levels021To030
 		var p = Off(Go<Level022PrizeTicket>("Prize", 0, -4, 1)); p.score = Go<TextMesh>("Score"); p.ticket = t.gameObject; p.wheel = w.gameObject; p.PrizeWheel = pw.transform; p.accelerator = a;
 		w.prizeTicket = p; w.acceleratorCollider = a.GetComponent<Collider2D>();
 		Open();
-		for (int i = 0; i < 4; i++) { Drag(4, -3, 3, -4, 6); Tap(-0.055f, -0.25f, 1.5f); } // 20+5+50+30
+		for (int i = 0; i < 4; i++) // 20+5+50+30: the ticket shows each spin's total
+		{
+			Drag(4, -3, 3, -4, 6);
+			Assert.Equal(new[] { 20, 25, 75, 100 }[i] + "/100", GameObject.Find("Score").GetComponent<TextMesh>().text);
+			Tap(-0.055f, -0.25f, 1.5f);
+		}
 		Drag(2, 3, -2, -2);
 		Assert.True(Done);
 	}

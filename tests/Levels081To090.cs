@@ -60,6 +60,9 @@ public class Levels081To090
 		Player.Wait(2);
 		Drag(-3, -4, 0, -6); Drag(3, -6, 4, -8);
 		Assert.True(Done);
+		Level083Cell Cell(int i) => g.transform.GetChild(i).GetComponent<Level083Cell>();
+		for (int i = 0; i < 16; i++) if (Cell(i).GetChild() == null) g.itemsOnStack.Pop().transform.SetParent(Cell(i).transform);
+		for (int i = 0; i < 16; i++) { Cell(i).GetChild().ResetType(); g.AddedItem(); Assert.Equal(1, Cell(i).transform.childCount); } // a new item takes the only free cell
 	}
 
 	[Fact]
