@@ -15,8 +15,6 @@ public class Level022PrizeTicket : TapBehaviour {
 	}
 
 	public override void OnTap (Vector2 tapPosition){
-		// The shown score is the total after the last spin, capped at 100.
-		score.text = currScore + "/100";
 		Hide ();
 		wheel.GetComponent<Level022Wheel> ().acceleratorCollider.enabled = true;
 		// The win step runs only on the tap that shows a full score of 100.
@@ -48,6 +46,7 @@ public class Level022PrizeTicket : TapBehaviour {
 		} else {
 			currScore = 100;
 		}
+		// The shown score is the total after the last spin, capped at 100.
 		this.score.text = currScore + "/100";
 	}
 
