@@ -26,9 +26,9 @@ public class Level033Board : MonoBehaviour
 		StartCoroutine(ShowButtons());
 	}
 
-	public void OnBtnClick(Level033Button b)
+	public void OnBtnClick(Level033Button button)
 	{
-		currBtn = b;
+		currBtn = button;
 		if (prevBtn == null)
 		{
 			prevBtn = currBtn;
@@ -56,11 +56,11 @@ public class Level033Board : MonoBehaviour
 		}
 	}
 
-	public void ActivateButtons(bool b)
+	public void ActivateButtons(bool active)
 	{
 		for (int i = 0; i < activeBtns.Count; i++)
 		{
-			activeBtns[i].GetComponent<Collider2D>().enabled = b;
+			activeBtns[i].GetComponent<Collider2D>().enabled = active;
 		}
 	}
 

@@ -41,17 +41,15 @@ public class Level037CodeLock : TapBehaviour
 	/// Tiles next to the empty slot move into it; all colliders stay off until the 0.6s move ends,
 	/// so a second move cannot start midway.
 	/// </summary>
-	public void OnBtnClick(Level037CodeButton b)
+	public void OnBtnClick(Level037CodeButton tile)
 	{
-		if (IsMovable(b)) 
+		if (IsMovable(tile)) 
 		{
 			ActivateBtns(false);
 			AudioManager.Instance.PlaySound("MenuClick");
-			var g = b;
-			// g holds b so the lambda below gets the tile's position from before the swap.
-			b.GetComponent<Transform>().DOMove(emptyButton.transform.position, 0.6f).OnComplete(() => { ActivateBtns(true); });
-			emptyButton.GetComponent<Transform>().DOMove(g.transform.position, 0.1f);
-			Swap(emptyButton, b);
+			tile.GetComponent<Transform>().DOMove(emptyButton.transform.position, 0.6f).OnComplete(() => { ActivateBtns(true); });
+			emptyButton.GetComponent<Transform>().DOMove(tile.transform.position, 0.1f);
+			Swap(emptyButton, tile);
 			// IsVictory reads the list order, which Swap has already updated even though the
 			// tweens are still running.
 			IsVictory();
@@ -77,22 +75,22 @@ public class Level037CodeLock : TapBehaviour
 		detail.Activate();
 	}
 
-	private void ActivateBtns(bool b)
+	private void ActivateBtns(bool active)
 	{
-		foreach (var i in buttons)
+		foreach (var tile in buttons)
 		{
-			i.GetComponent<Collider2D>().enabled = b;
+			tile.GetComponent<Collider2D>().enabled = active;
 		}
 	}
 
 	/// <summary>
 	/// Only orthogonal neighbours count: exactly one cell away on one axis, and none on the other.
 	/// </summary>
-	public bool IsMovable(Level037CodeButton b) 
+	public bool IsMovable(Level037CodeButton tile) 
 	{
-		if (Math.Abs(b.x - emptyButton.x) == 1 && Math.Abs(b.y - emptyButton.y) == 0)
+		if (Math.Abs(tile.x - emptyButton.x) == 1 && Math.Abs(tile.y - emptyButton.y) == 0)
 		return true;
-		if (Math.Abs(b.x - emptyButton.x) == 0 && Math.Abs(b.y - emptyButton.y) == 1)
+		if (Math.Abs(tile.x - emptyButton.x) == 0 && Math.Abs(tile.y - emptyButton.y) == 1)
 		return true;
 
 		return false;
@@ -136,9 +134,9 @@ public class Level037CodeLock : TapBehaviour
 		yield return new WaitForSeconds(0.5f);
 		AudioManager.Instance.PlaySound("Magic");
 		yield return new WaitForSeconds(1f);
-		foreach (var i in buttons)
+		foreach (var tile in buttons)
 		{
-			i.Deactivate();
+			tile.Deactivate();
 		}
 		button.GetComponent<Collider2D>().enabled = false;
 		board.GetComponent<Collider2D>().enabled = false;

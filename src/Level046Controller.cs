@@ -15,17 +15,17 @@ public class Level046Controller : MonoBehaviour
 
     internal void CheckVictory()
     {
-        bool flag = true;
+        bool isVictory = true;
         for (int i = 0; i < plates.Length; i++)
         {
             // One misplaced plate is enough to stop the check.
             if (plates[i].currPlace != plates[i].winningPlace)
             {
-                flag = false;
+                isVictory = false;
                 break;
             }
         }
-        if (flag)
+        if (isVictory)
         {
             for (int i = 0; i < plates.Length; i++)
             {

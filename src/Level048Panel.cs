@@ -31,17 +31,17 @@ public class Level048Panel : TapBehaviour
 
     public void CheckVictory()
     {
-        bool flag = true;
+        bool isVictory = true;
         for (int i = 0; i < switches.Length; i++)
         {
             if(switches[i].state != switches[i].winningState)
             {
-                flag = false;
+                isVictory = false;
                 break;
             }
         }
 
-        if (flag)
+        if (isVictory)
         {
             AudioManager.Instance.PlaySound("Magic");
             // Wall panel and putty are disabled so the solved board cannot be closed or changed.

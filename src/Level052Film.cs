@@ -58,16 +58,16 @@ public class Level052Film : MonoBehaviour {
 	/// </summary>
 	public void CheckVictory()
     {
-		bool flag = true;
+		bool isVictory = true;
 
 		for (int i = 0; i < frames.Length; i++)
 			if(frames[i].position != frames[i].index)
             {
-				flag = false;
+				isVictory = false;
 				break;
             }
 
-		if(flag)
+		if(isVictory)
         {
 			AudioManager.Instance.PlaySound("Magic", 1f);
 			for (int i = 0; i < frames.Length; i++)

@@ -38,9 +38,9 @@ public class Level052Frame : TapBehaviour {
 
 	public void Move(Vector3 pos)
     {
-		Vector3 z = transform.position;
+		Vector3 current = transform.position;
 		// The frame is pulled 0.02 toward the camera so it draws above the frame it passes.
-		transform.position= new Vector3(z.x, z.y, z.z - 0.02f);
+		transform.position= new Vector3(current.x, current.y, current.z - 0.02f);
 		transform.DOMove(pos, 0.3f)
 			.OnComplete(() => {
 				Fade();

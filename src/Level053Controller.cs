@@ -31,15 +31,15 @@ public class Level053Controller : MonoBehaviour {
 
 	public void CheckVictory()
     {
-		bool flag = true;
+		bool isVictory = true;
 		// The puzzle is won only when every magnet sits on its own winPlace.
 		for (int i = 0; i < magnets.Length; i++)
 			if(magnets[i].currPlace != magnets[i].winPlace)
             {
-				flag = false;
+				isVictory = false;
 				break;
             }
-		if(flag)
+		if(isVictory)
         {
 			for (int i = 0; i < magnets.Length; i++)
 				magnets[i].Deactivate();

@@ -79,18 +79,18 @@ public class Level055Line : MonoBehaviour
 
 	private void MovePoint()
 	{
-		float deltaTime;
+		float legTime;
 		// The first leg of a cycle takes the full time, the other two a third each, all divided by
 		// speed.
 		if (lineType == 1)
 		{
-			deltaTime = time;
+			legTime = time;
 		}
 		else
 		{
-			deltaTime = time / 3;
+			legTime = time / 3;
 		}
-		deltaTime /= speed;
+		legTime /= speed;
 
 		// Starting a cycle clears the flag for its direction, so the player must press again
 		// before the point reaches the second leg's end.
@@ -105,7 +105,7 @@ public class Level055Line : MonoBehaviour
 			}
 		}
 
-		point.DOLocalMove(wayPoints[currPoint].transform.localPosition, deltaTime).SetEase(Ease.Linear).OnComplete(() =>
+		point.DOLocalMove(wayPoints[currPoint].transform.localPosition, legTime).SetEase(Ease.Linear).OnComplete(() =>
 		{
 			// currPoint was already incremented below, so this sees the index of the next
 			// waypoint.

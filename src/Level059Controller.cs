@@ -19,15 +19,15 @@ public class Level059Controller : MonoBehaviour
     /// </summary>
     public void SwapElements (int number)
     {
-        int numberC = number + 1;
+        int neighbourIndex = number + 1;
         if (number == 7)
-            numberC = 0;
+            neighbourIndex = 0;
         // The neighbour is rotated one step back before the swap, so its state moves opposite to
         // the tapped one.
-        elements[numberC].MoveBack();
+        elements[neighbourIndex].MoveBack();
 
-        Level059Element Element = elements[number];
-        elements[number] = elements[numberC];
+        Level059Element tapped = elements[number];
+        elements[number] = elements[neighbourIndex];
         // Each element's index follows it to its new slot, wrapping 0 to 7 and 7 to 0, so later
         // taps swap from where it now sits.
         if (elements[number].index != 0)
@@ -35,11 +35,11 @@ public class Level059Controller : MonoBehaviour
         else
             elements[number].index = 7;
 
-        elements[numberC] = Element;
-        if (elements[numberC].index != 7)
-            elements[numberC].index++;
+        elements[neighbourIndex] = tapped;
+        if (elements[neighbourIndex].index != 7)
+            elements[neighbourIndex].index++;
         else
-            elements[numberC].index = 0;
+            elements[neighbourIndex].index = 0;
     }
 
     /// <summary>

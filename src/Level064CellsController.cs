@@ -50,17 +50,17 @@ public class Level064CellsController : MonoBehaviour
     /// </summary>
     public void SetActiveNextLamps(Vector2 coordinats)
     {
-        Level064Cell LastPosition_1 = GetNextLamp(new Vector2(coordinats.x - 1, coordinats.y));
-        Level064Cell LastPosition_2 = GetNextLamp(new Vector2(coordinats.x, coordinats.y - 1));
-        Level064Cell LastPosition_3 = GetNextLamp(new Vector2(coordinats.x + 1, coordinats.y));
-        Level064Cell LastPosition_4 = GetNextLamp(new Vector2(coordinats.x, coordinats.y + 1));
+        Level064Cell leftCell = GetNextLamp(new Vector2(coordinats.x - 1, coordinats.y));
+        Level064Cell topCell = GetNextLamp(new Vector2(coordinats.x, coordinats.y - 1));
+        Level064Cell rightCell = GetNextLamp(new Vector2(coordinats.x + 1, coordinats.y));
+        Level064Cell bottomCell = GetNextLamp(new Vector2(coordinats.x, coordinats.y + 1));
 
-        if (LastPosition_1 != null) LastPosition_1.ActiveArrow(Direction.LEFT);
-        if (LastPosition_2 != null) LastPosition_2.ActiveArrow(Direction.TOP);
-        if (LastPosition_3 != null) LastPosition_3.ActiveArrow(Direction.RIGHT);
-        if (LastPosition_4 != null) LastPosition_4.ActiveArrow(Direction.BOTTOM);
+        if (leftCell != null) leftCell.ActiveArrow(Direction.LEFT);
+        if (topCell != null) topCell.ActiveArrow(Direction.TOP);
+        if (rightCell != null) rightCell.ActiveArrow(Direction.RIGHT);
+        if (bottomCell != null) bottomCell.ActiveArrow(Direction.BOTTOM);
 
-        if (LastPosition_1 == null && LastPosition_2 == null && LastPosition_3 == null && LastPosition_4 == null) CheckLamps();
+        if (leftCell == null && topCell == null && rightCell == null && bottomCell == null) CheckLamps();
     }
 
     /// <summary>
@@ -117,13 +117,13 @@ public class Level064CellsController : MonoBehaviour
         SetActiveNextLamps(LastPosition);
     }
 
-    private Level064Cell GetNextLamp(Vector2 dir)
+    private Level064Cell GetNextLamp(Vector2 coord)
     {
         // Returns null for off-grid or already lit cells, which SetActiveNextLamps treats as no
         // move.
-        if (dir.x >= 0 && dir.x < lineLength &&
-            dir.y >= 0 && dir.y < lineLength &&
-            !cellsSquare[(int)dir.y, (int)dir.x].IsActive) return cellsSquare[(int)dir.y, (int)dir.x];
+        if (coord.x >= 0 && coord.x < lineLength &&
+            coord.y >= 0 && coord.y < lineLength &&
+            !cellsSquare[(int)coord.y, (int)coord.x].IsActive) return cellsSquare[(int)coord.y, (int)coord.x];
         return null;
     }
 

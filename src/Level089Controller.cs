@@ -115,16 +115,16 @@ public class Level089Controller : MonoBehaviour
             Invoke(nameof(Complete), 1.5f);
         }
         
-        List<Level089Cell> slcCells = new List<Level089Cell>();
+        List<Level089Cell> pairCells = new List<Level089Cell>();
         for (int i = 0; i < cells.Length; i++)
         {
             if (activeCells.Contains(cells[i]) && cells[i].isBusy)
             {
-                slcCells.Add(cells[i]);
+                pairCells.Add(cells[i]);
                 activeCells.Remove(cells[i]);
             }
         }
-        lines.Add(slcCells);
+        lines.Add(pairCells);
     }
 
     /// <summary>

@@ -30,29 +30,29 @@ public class Level098Controller : TapBehaviour
     /// The first tap stores the element. The second tap either swaps the two or cancels the
     /// selection.
     /// </summary>
-    public void ClickButton(Level098Element button)
+    public void ClickButton(Level098Element element)
     {
         if(clickedElement == null)
         {
-            clickedElement = button;
+            clickedElement = element;
         }
         else
         {
             // Tapping an element on a different ring, or the same element twice, cancels the
             // selection and restores both elements.
-            if (button.circle != clickedElement.circle || button == clickedElement)
+            if (element.circle != clickedElement.circle || element == clickedElement)
             {
-                button.ResetElement();
+                element.ResetElement();
                 clickedElement.ResetElement();
                 clickedElement = null;
                 return;
             }
             // Swap the two states, then rotate both elements to their new angles.
-            int num = clickedElement.state;
-            clickedElement.state = button.state;
-            button.state = num;
+            int clickedState = clickedElement.state;
+            clickedElement.state = element.state;
+            element.state = clickedState;
             clickedElement.Move();
-            button.Move();
+            element.Move();
             clickedElement = null;
 
             CheckVictory();

@@ -79,8 +79,7 @@ public class UIMainMenuButton : UIButton
 	{
 		if (isShow)
 		{
-			Vector2 newCoor = GetCoordinate(1, rad);
-			buttons[id].DOLocalMove(newCoor, 0.1f).SetDelay(0.05f * id);
+			buttons[id].DOLocalMove(GetCoordinate(1, rad), 0.1f).SetDelay(0.05f * id);
 		}else
 		{
 			buttons[id].DOLocalMove(Vector2.zero, 0.1f).SetDelay(0.05f * id);
@@ -91,9 +90,9 @@ public class UIMainMenuButton : UIButton
 	/// Angle is measured from straight up, clockwise, at radius 110 * r: 0 rad gives (0, 110), PI/2
 	/// gives (110, 0).
 	/// </summary>
-	Vector2 GetCoordinate(int r, float f)
+	Vector2 GetCoordinate(int r, float angle)
 	{
-		return new Vector2( r * Mathf.Sin(f) * 110, r * Mathf.Cos(f) * 110);
+		return new Vector2( r * Mathf.Sin(angle) * 110, r * Mathf.Cos(angle) * 110);
 	}
 
 	public void OpenMoreGamesWindow()
