@@ -9,16 +9,16 @@ using UnityEngine.EventSystems;
 public class Level022Accelerator : RotateBehaviour, IEndDragHandler, IPointerDownHandler {
 	public Level022Wheel wheel;
 	private Collider2D coll;
-	private Transform wheelTransform;
+	private Transform acceleratorTransform;
 	private float torque;
 	private float slideTime;
 	private float slideAngle;
-	private float startWheelAngle;
+	private float startAngle;
 	private float torqueCoef = 0.5f;
 
 	void Start () {
 		coll = GetComponent<Collider2D> ();
-		wheelTransform = GetComponent<Transform> ();
+		acceleratorTransform = GetComponent<Transform> ();
 		onRotate.AddAction (() => {
 			// This only accumulates while the accelerator is actually rotating, so slideTime is
 			// the time spent turning, not the time held.
@@ -28,7 +28,7 @@ public class Level022Accelerator : RotateBehaviour, IEndDragHandler, IPointerDow
 
 	public void OnPointerDown(PointerEventData eventData) {
 		slideTime = 0.0f;
-		startWheelAngle = wheelTransform.eulerAngles.z;
+		startAngle = acceleratorTransform.eulerAngles.z;
 	}
 
 	/// <summary>Called by a BaseInputModule when a drag has ended.</summary>
@@ -44,13 +44,13 @@ public class Level022Accelerator : RotateBehaviour, IEndDragHandler, IPointerDow
 	}
 
 	private void SpinWheel(){
-		if (startWheelAngle > wheelTransform.eulerAngles.z) {
-			slideAngle = Math.Abs (startWheelAngle - wheelTransform.eulerAngles.z);
+		if (startAngle > acceleratorTransform.eulerAngles.z) {
+			slideAngle = Math.Abs (startAngle - acceleratorTransform.eulerAngles.z);
 		}
 		// This handles the wrap past 0 degrees. Start 10, end 350 gives 10 + (360 - 350) = 20
 		// degrees.
-		if (startWheelAngle < wheelTransform.eulerAngles.z) {
-			slideAngle = Math.Abs (startWheelAngle + (360.0f - wheelTransform.eulerAngles.z));
+		if (startAngle < acceleratorTransform.eulerAngles.z) {
+			slideAngle = Math.Abs (startAngle + (360.0f - acceleratorTransform.eulerAngles.z));
 		}
 		// Drags shorter than 0.05 s are ignored, which also keeps the division away from zero.
 		if (slideTime > 0.05) {

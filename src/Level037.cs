@@ -50,9 +50,9 @@ public class Level037CodeLock : TapBehaviour
 			tile.GetComponent<Transform>().DOMove(emptyButton.transform.position, 0.6f).OnComplete(() => { ActivateBtns(true); });
 			emptyButton.GetComponent<Transform>().DOMove(tile.transform.position, 0.1f);
 			Swap(emptyButton, tile);
-			// IsVictory reads the list order, which Swap has already updated even though the
+			// CheckVictory reads the list order, which Swap has already updated even though the
 			// tweens are still running.
-			IsVictory();
+			CheckVictory();
 		}
 	}
 
@@ -60,7 +60,7 @@ public class Level037CodeLock : TapBehaviour
 	/// The puzzle is solved when the names read 1, 2, 3 and so on in list order; a name that is not
 	/// a number makes Convert throw.
 	/// </summary>
-	private void IsVictory()
+	private void CheckVictory()
 	{
 		int prev = 0;
 		for (int i = 0; i < buttons.Count; i++)

@@ -22,7 +22,7 @@ public class Level049TileController : MonoBehaviour {
 	/// There is one counter per type, so tile types must lie in 1..10. Index is type - 1, so type 0
 	/// or 11 would throw.
 	/// </summary>
-	byte[] types = new byte[10];
+	byte[] typeCounts = new byte[10];
 
 	public void Select(Level049Tile tile)
     {
@@ -61,8 +61,8 @@ public class Level049TileController : MonoBehaviour {
 		// over.
 		activeCount = 0;
 
-		for (int i = 0; i < types.Length; i++)
-			types[i] = 0;
+		for (int i = 0; i < typeCounts.Length; i++)
+			typeCounts[i] = 0;
 
 		for (int i = 0; i < tiles.Length; i++)
 			if(tiles[i].IsActive)
@@ -71,7 +71,7 @@ public class Level049TileController : MonoBehaviour {
 				// Blocked tiles count as remaining but not as pickable, so a pair hidden under
 				// others does not stop the reset.
 				if (!tiles[i].IsBlocked)
-					types[tiles[i].type - 1 ]++;
+					typeCounts[tiles[i].type - 1 ]++;
 			}
 
 		// With every tile gone, the puzzle is solved and control passes to the box.
@@ -86,8 +86,8 @@ public class Level049TileController : MonoBehaviour {
 
 		// Any type with two or more pickable tiles means a match is still possible, so play goes
 		// on.
-		for (int i = 0; i < types.Length; i++)
-			if (types[i] > 1)
+		for (int i = 0; i < typeCounts.Length; i++)
+			if (typeCounts[i] > 1)
 				return;
 
 		// Past this point no pickable pair exists, so the board shakes and every tile is restored.

@@ -5,11 +5,11 @@ public class Level065Box : TapBehaviour
 {
     public GameObject stethoscope, open;
     private int taps;
-    private Collider2D bagCollider;
+    private Collider2D boxCollider;
 
     private void Start()
     {
-        bagCollider = GetComponent<Collider2D>();
+        boxCollider = GetComponent<Collider2D>();
     }
 
     /// <summary>
@@ -19,19 +19,19 @@ public class Level065Box : TapBehaviour
     public override void OnTap(Vector2 tapPosition)
     {
         taps++;
-        bagCollider.enabled = false;
+        boxCollider.enabled = false;
         if (taps == 1)
             transform.DOMove(new Vector3(0, -1.5f, -0.015f), 0.5f).OnComplete(() =>
             {
                 AudioManager.Instance.PlaySound("HitWood");
-                bagCollider.enabled = true;
+                boxCollider.enabled = true;
             });
         else
         {
             AudioManager.Instance.PlaySound("Magic");
             stethoscope.SetActive(true);
             open.SetActive(true);
-            bagCollider.enabled = false;
+            boxCollider.enabled = false;
             // Collider and script are both turned off, so the box opens only once.
             enabled = false;
         }

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Sliding block in a 2x10 grid. yPos is the block's top cell, and it covers blockSize cells below,
-/// or one if blockSize is 0.
+/// Sliding block in a 2x10 grid whose rows count downward. yPos is the block's bottom cell, and it
+/// covers blockSize cells from there up, or one if blockSize is 0.
 /// </summary>
 public class Level068Block : FreeDragBehaviours
 {
@@ -28,20 +28,20 @@ public class Level068Block : FreeDragBehaviours
         // target cell.
         if (prePos.y > transform.position.y)
         {
-            Level068Cell up = controller.GetCell(xPos, yPos + 1);
-            if (up != null && up.cellState == Level068Cell.CellState.ACTIVE && up.IsEmpty())
-                if (Mathf.Abs(up.transform.position.y - transform.position.y) < 0.3f) yPos++;
+            Level068Cell cellBelow = controller.GetCell(xPos, yPos + 1);
+            if (cellBelow != null && cellBelow.cellState == Level068Cell.CellState.ACTIVE && cellBelow.IsEmpty())
+                if (Mathf.Abs(cellBelow.transform.position.y - transform.position.y) < 0.3f) yPos++;
         }
         else if (prePos.y < transform.position.y)
         {
             // The cell past the block's other end is yPos - blockSize, or yPos - 1 if blockSize is 0.
-            Level068Cell down = controller.GetCell(xPos, yPos - (blockSize == 0 ? 1 : blockSize));
-            if (down != null && down.cellState == Level068Cell.CellState.ACTIVE && down.IsEmpty())
-                if (Mathf.Abs(down.transform.position.y - transform.position.y) < 0.3f) yPos--;
+            Level068Cell cellAbove = controller.GetCell(xPos, yPos - (blockSize == 0 ? 1 : blockSize));
+            if (cellAbove != null && cellAbove.cellState == Level068Cell.CellState.ACTIVE && cellAbove.IsEmpty())
+                if (Mathf.Abs(cellAbove.transform.position.y - transform.position.y) < 0.3f) yPos--;
         }
 
         // Sideways moves need every cell of the block height free in the target column, checked
-        // from the top down.
+        // from the bottom up.
         if (prePos.x > transform.position.x)
         {
             int blSize = blockSize == 0 ? 1 : blockSize;

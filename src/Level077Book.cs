@@ -19,11 +19,11 @@ public class Level077Book : MonoBehaviour
         e = GetComponent<Entity>();
         // Kept alive after use so it can be moved again.
         e.IsDestroy = false;
-        e.onUse.AddAction(OnPlateUse);
+        e.onUse.AddAction(OnBookUse);
         bookCollider = GetComponent<Collider2D>();
     }
 
-    void OnPlateUse()
+    void OnBookUse()
     {
         AudioManager.Instance.PlaySound("Tap");
 

@@ -15,14 +15,14 @@ public class Level096Hat : MonoBehaviour
     {
         hatCollider = GetComponent<Collider2D>();
         behaviour = GetComponent<DragBehaviours>();
-        behaviour.onComplete.AddAction(FreeTicket);
+        behaviour.onComplete.AddAction(FreeScissors);
     }
 
     /// <summary>
     /// The scissors collider is enabled only here, so the scissors cannot be used before the drag
     /// is finished.
     /// </summary>
-    void FreeTicket()
+    void FreeScissors()
     {
         scissors.enabled = true;
         hatCollider.enabled = false;
