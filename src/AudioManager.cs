@@ -38,7 +38,7 @@ public class AudioManager : MonoBehaviour
 		source.mute = isMuted;
 	}
 
-	public bool SoundsEnbled()
+	public bool SoundsEnabled()
 	{
 		return !isMuted;
 	}

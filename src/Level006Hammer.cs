@@ -16,13 +16,13 @@ public class Level006Hammer : MonoBehaviour {
         entity = GetComponent<Entity>();
         hammerTransform = GetComponent<Transform>();
         entity.onUse.AddAction(OnHammerUse);
-        entity.onBeginDrag.AddAction(OnhammerBeginDrag);
+        entity.onBeginDrag.AddAction(OnHammerBeginDrag);
         entity.onReset.AddAction(OnHammerReset);
         // The hammer stays in the scene after use so it can be swung again.
         entity.IsDestroy = false;
     }
 
-    void OnhammerBeginDrag() {
+    void OnHammerBeginDrag() {
         transform.eulerAngles = new Vector3(0f, 0f, 115);
         hanger.SetActive(false);
     }

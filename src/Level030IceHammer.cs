@@ -9,15 +9,15 @@ public class Level030IceHammer : MonoBehaviour {
     public Level030IceBit bit;
     public GameObject floorHammer;
 
-    private Entity hammerentity;
+    private Entity hammerEntity;
 
     void Start() {
-        hammerentity = GetComponent<Entity>();
-        hammerentity.startPosition = new Vector3(4f, -2.15f, -0.07f);
-        hammerentity.minDistanceToUse = 1.5f;
-        hammerentity.IsDestroy = false;
+        hammerEntity = GetComponent<Entity>();
+        hammerEntity.startPosition = new Vector3(4f, -2.15f, -0.07f);
+        hammerEntity.minDistanceToUse = 1.5f;
+        hammerEntity.IsDestroy = false;
 
-        hammerentity.onUse.AddAction(ChopIce);
+        hammerEntity.onUse.AddAction(ChopIce);
     }
 
     private void ChopIce() {
@@ -25,12 +25,12 @@ public class Level030IceHammer : MonoBehaviour {
 
         // Placed 0.75 left and 0.45 above the target, then swung 45 degrees and back over 0.6
         // seconds.
-        transform.position = new Vector3(hammerentity.GetUsedObject().position.x - 0.75f, hammerentity.GetUsedObject().position.y + 0.45f, -0.07f);
+        transform.position = new Vector3(hammerEntity.GetUsedObject().position.x - 0.75f, hammerEntity.GetUsedObject().position.y + 0.45f, -0.07f);
         transform.DORotate(new Vector3(0f, 0f, 45f), 0.3f).OnComplete(() => {
             transform.DORotate(new Vector3(0f, 0f, 0f), 0.3f).OnComplete(() => {
                 AudioManager.Instance.PlaySound("IceBreak");
 
-                hammerentity.GetUsedObject().GetComponent<SpriteRenderer>().DOFade(1f, 0.3f);
+                hammerEntity.GetUsedObject().GetComponent<SpriteRenderer>().DOFade(1f, 0.3f);
 
                 GetComponent<Collider2D>().enabled = true;
 
@@ -44,9 +44,9 @@ public class Level030IceHammer : MonoBehaviour {
             } );
         } );
 
-        hammerentity.objects.Remove(hammerentity.GetUsedObject());
+        hammerEntity.objects.Remove(hammerEntity.GetUsedObject());
         // Removed from the chisel's list too, since both tools aim at the same pieces.
-        bit.GetComponent<Entity>().objects.Remove(hammerentity.GetUsedObject());
+        bit.GetComponent<Entity>().objects.Remove(hammerEntity.GetUsedObject());
     }
 
     /// <summary>

@@ -19,7 +19,7 @@ public class Level034Controller : MonoBehaviour
 		// before every drag.
 		keyEntity.IsGlobalCoordinatsStartPos = false;
 		keyEntity.onReset.AddAction(() => { keyShadow.enabled = true; });
-		keyEntity.onUse.AddAction(OnKeykUse);
+		keyEntity.onUse.AddAction(OnKeyUse);
 		keyEntity.onBeginDrag.AddAction(() =>
 		{
 			keyShadow.enabled = false;
@@ -47,7 +47,7 @@ public class Level034Controller : MonoBehaviour
 		barrel.GetComponent<Collider2D>().enabled = false;
 	}
 
-	private void OnKeykUse()
+	private void OnKeyUse()
 	{
 		AudioManager.Instance.PlaySound("CutChain");
 		chain.DOFade(0f, 0.9f).OnComplete(() => 

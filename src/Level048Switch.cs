@@ -11,7 +11,7 @@ public class Level048Switch : TapBehaviour
     public SpriteRenderer switchLight;
     public int state = 1;
     public int winningState;
-    Collider2D SwitchCollider;
+    Collider2D switchCollider;
 
     public override void OnTap(Vector2 tapPosition)
     {
@@ -41,12 +41,12 @@ public class Level048Switch : TapBehaviour
     public void Highlight()
     {
         // Highlighting also disables the collider, which freezes the switch once solved.
-        SwitchCollider.enabled = false;
+        switchCollider.enabled = false;
         switchLight.DOFade(1, 0.3f);
     }
 
     private void Start()
     {
-        SwitchCollider = GetComponent<Collider2D>();
+        switchCollider = GetComponent<Collider2D>();
     }
 }

@@ -9,7 +9,7 @@ public class Level050WallLens : TapBehaviour {
 	public GameObject lens;
 
 	Collider2D lensCollider;
-	Collider2D wallLensCOllider;
+	Collider2D wallLensCollider;
 	SpriteRenderer lensSprite;
 	SpriteRenderer wallLensSprite;
 
@@ -17,7 +17,7 @@ public class Level050WallLens : TapBehaviour {
 	/// The collider goes off right away so the tween cannot be started twice.
 	/// </summary>
 	public override void OnTap(Vector2 tapPosition) {
-		wallLensCOllider.enabled = false;
+		wallLensCollider.enabled = false;
 		wallLensSprite.DOFade(0, 0.8f);
 		// This target matches the x and y that Level050Lens.Return sends the lens back to.
 		transform.DOMove(new Vector3(-1.67f, -1.62f, -0.025f), 0.6f)
@@ -32,7 +32,7 @@ public class Level050WallLens : TapBehaviour {
 
 	void Start () {
 		lensCollider = lens.GetComponent<Collider2D>();
-		wallLensCOllider = GetComponent<Collider2D>();
+		wallLensCollider = GetComponent<Collider2D>();
 		lensSprite = lens.GetComponent<SpriteRenderer>();
 		wallLensSprite = GetComponent<SpriteRenderer>();
 	}

@@ -9,17 +9,17 @@ public class Level068CellsController : MonoBehaviour
     public LocationController controller;
     [SerializeField] private Level068Cell[] cells;
     public Level068Block[] blocks;
-    private const int sizeFiledX = 2, sizeFiledY = 10;
+    private const int sizeFieldX = 2, sizeFieldY = 10;
     /// <summary>
     /// Indexed [y, x]; cells must be serialized row-major with 20 entries.
     /// </summary>
-    public Level068Cell[,] cellsSquare = new Level068Cell[sizeFiledY, sizeFiledX];
+    public Level068Cell[,] cellsSquare = new Level068Cell[sizeFieldY, sizeFieldX];
 
     private void Start()
     {
-        for (int y = 0; y < sizeFiledY; y++)
-            for (int x = 0; x < sizeFiledX; x++)
-                cellsSquare[y, x] = cells[y * sizeFiledX + x];
+        for (int y = 0; y < sizeFieldY; y++)
+            for (int x = 0; x < sizeFieldX; x++)
+                cellsSquare[y, x] = cells[y * sizeFieldX + x];
         key.GetComponent<Entity>().onUse.AddAction(() =>
         {
             AudioManager.Instance.PlaySound("Unlock");
@@ -35,7 +35,7 @@ public class Level068CellsController : MonoBehaviour
     public Level068Cell GetCell(int x, int y)
     {
         // Null for out-of-range coordinates; callers test for null before use.
-        if (y >= 0 && y < sizeFiledY && x >= 0 && x < sizeFiledX) return cellsSquare[y, x];
+        if (y >= 0 && y < sizeFieldY && x >= 0 && x < sizeFieldX) return cellsSquare[y, x];
         return null;
     }
 

@@ -52,13 +52,13 @@ public class Level073InventoryItem : MonoBehaviour {
 					return;
 				}
 			}
-			RetunToInventory ();
+			ReturnToInventory ();
 		} else {
-			RetunToInventory ();
+			ReturnToInventory ();
 		}
 	}
 
-	void RetunToInventory() {
+	void ReturnToInventory() {
 		itemCollider.enabled = false;
 		// Shrinks back to inventory size; OnBeginDrag restores full scale.
 		this.transform.DOScale (new Vector3 (0.5f, 0.5f, 1), 0.5f);

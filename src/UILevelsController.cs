@@ -4,7 +4,7 @@ public class UILevelsController : MonoBehaviour
 {
 	public Transform levelsWrapper;
 	UILevelButton[] buttons;
-	bool isInstanted;
+	bool isInstantiated;
 
 	// Use this for initialization
 	void Start () 
@@ -35,12 +35,12 @@ public class UILevelsController : MonoBehaviour
 		}
 
 		// UpdateLevelButtons does nothing until this is set, so calls before Start are ignored.
-		isInstanted = true;
+		isInstantiated = true;
 	}
 
 	public void UpdateLevelButtons()
 	{
-		if (isInstanted)
+		if (isInstantiated)
 		{
 			for (int i = 1; i <= buttons.Length; i++) 
 			{

@@ -25,7 +25,7 @@ public class UIPauseWindow : UIWindow
     {
         // The icon slides between two local X positions, -20 with sound on and 23 with sound off,
         // over 0.3 seconds.
-        if (AudioManager.Instance.SoundsEnbled()) muteIcon.transform.DOLocalMoveX(-20f, 0.3f);
+        if (AudioManager.Instance.SoundsEnabled()) muteIcon.transform.DOLocalMoveX(-20f, 0.3f);
         else muteIcon.transform.DOLocalMoveX(23f, 0.3f);
     }
 
