@@ -1,4 +1,4 @@
-using System.Collections;public enum DragAxis
+public enum DragAxis
 {
     X,
     Y

@@ -31,8 +31,6 @@ public class Level036Bag : TapBehaviour
 
 	void Start()
 	{
-		#region First step
-
 		e = GetComponent<Entity>();
 		e.IsDestroy = false;
 		// Where the bag goes back to on reset; BagReset then swaps it into its tappable state.
@@ -69,7 +67,6 @@ public class Level036Bag : TapBehaviour
 
 		scarecrowTransform = scarecrow.GetComponent<Transform>();
 		ravenSound = scarecrow.GetComponent<AudioSource>();
-		#endregion
 	}
 
 	private void OnKeyUse()

@@ -56,7 +56,7 @@ public class Level047Flashlight : MonoBehaviour
         if (isLight)
         {
             // Pointer position in world space; z is dropped because the shader takes only x and y.
-            Vector2 mousePos = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            Vector2 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             shaderObj.material.SetVector("_Light", new Vector4(mousePos.x, mousePos.y, 0, 0));
         }
 

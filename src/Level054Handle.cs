@@ -52,7 +52,7 @@ public class Level054Handle : TapBehaviour
 				enabled = false;
 
 			});
-			transform.DORotate(new Vector3(-0f, -0f, 66.6f), 0.5f);
+			transform.DORotate(new Vector3(0f, 0f, 66.6f), 0.5f);
 			sprite.DOFade(0, 1.2f);
 		}
 	}

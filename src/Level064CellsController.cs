@@ -14,7 +14,7 @@ public class Level064CellsController : MonoBehaviour
     /// <summary>
     /// Indexed [y, x]; row 0 is the first five entries of cells.
     /// </summary>
-    private Level064Cell[,] cellsSquare = new Level064Cell[5, 5];
+    private Level064Cell[,] cellsSquare = new Level064Cell[lineLength, lineLength];
     public bool isFirstClick { get; private set; }
     public enum Direction { CENTER, LEFT, TOP, RIGHT, BOTTOM }
 

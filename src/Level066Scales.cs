@@ -35,7 +35,7 @@ public class Level066Scales : MonoBehaviour
         arrow.DORotate(new Vector3(0, 0, 4.2f * (pigletWeight - totalWeight)), 0.5f).OnComplete(() =>
         {
             CheckVictory();
-        }); ;
+        });
     }
 
     private void CheckVictory()

@@ -56,7 +56,7 @@ public class Level068Block : FreeDragBehaviours
         else if (prePos.x < transform.position.x)
         {
             int blSize = blockSize == 0 ? 1 : blockSize;
-            Level068Cell[] neighbors = new Level068Cell[blockSize == 0 ? 1 : blockSize];
+            Level068Cell[] neighbors = new Level068Cell[blSize];
             for (int i = 0; i < blSize; ++i)
             {
                 neighbors[i] = controller.GetCell(xPos + 1, yPos - i);

@@ -41,7 +41,7 @@ public class Level069SnakeGame : TapBehaviour {
 	/// </summary>
 	public override void OnTap (Vector2 tapPosition)
 	{
-		Vector2 realTouch = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		Vector2 realTouch = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		if (head.direction == Direction.DOWN || head.direction == Direction.UP) {
 			if (realTouch.x > head.transform.position.x) {
 				head.nextDirection = Direction.RIGHT;

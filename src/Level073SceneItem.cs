@@ -8,7 +8,7 @@ public class Level073SceneItem : TapBehaviour {
 	public Level073InventoryItem inventoryItem;
 	private SpriteRenderer inventoryItemSprite;
 	void Start () {
-		inventoryItemSprite = inventoryItem.GetComponent<SpriteRenderer> () as SpriteRenderer;
+		inventoryItemSprite = inventoryItem.GetComponent<SpriteRenderer> ();
 	}
 	
 	public override void OnTap (Vector2 tapPosition)

@@ -20,6 +20,6 @@ public class Level082CodeLock : Keyboard
         openedLock.DOFade(1, 0.5f);
 
         base.OnCorrectPassword();
-        gameObject.SetActive(false); ;
+        gameObject.SetActive(false);
     }
 }

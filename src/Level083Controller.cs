@@ -67,8 +67,8 @@ public class Level083Controller : MonoBehaviour
 
         // The same 16 cells in child order; GetFreeCell picks from this flat array using a random
         // index.
-        cellsOnLine = new Level083Cell[16];
-        for(int i = 0; i < 16; i++)
+        cellsOnLine = new Level083Cell[cells.Length];
+        for(int i = 0; i < cellsOnLine.Length; i++)
         {
             cellsOnLine[i] = transform.GetChild(i).GetComponent<Level083Cell>();
         }
@@ -267,7 +267,7 @@ public class Level083Controller : MonoBehaviour
                 {
                     // column is at most 3, so this bound always holds; only the child check
                     // filters.
-                    if (cells[line, i].column < 4 && cells[line, i].GetChild() != null)
+                    if (cells[line, i].column < maxLine && cells[line, i].GetChild() != null)
                     {
                         int safeWhile = 0;
                         Level083Item item = cells[line, i].GetChild();
@@ -331,7 +331,7 @@ public class Level083Controller : MonoBehaviour
                 {
                     // This tests column instead of row, but with any value 0 to 3 it is always
                     // true.
-                    if (cells[i, line].column < 4 && cells[i, line].GetChild() != null)
+                    if (cells[i, line].column < maxLine && cells[i, line].GetChild() != null)
                     {
                         int safeWhile = 0;
                         Level083Item item = cells[i, line].GetChild();
@@ -429,11 +429,11 @@ public class Level083Controller : MonoBehaviour
     }
 
     /// <summary>
-    /// Row-major index on a fixed width of 4, e.g. row 3, column 3 gives 15.
+    /// Row-major index on the grid width maxLine, e.g. row 3, column 3 gives 15.
     /// </summary>
     private int ConvertMatrixToLine(int row, int col)
     {
-        return row * 4 + col;
+        return row * maxLine + col;
     }
 
     private Level083Cell GetCell(int row, int column)
