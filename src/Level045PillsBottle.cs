@@ -33,7 +33,7 @@ public class Level045PillsBottle : TapBehaviour
         isOpen = !isOpen;
         cell.isActive = false;
         transform.DOMove(startPos, 0.5f);
-        // Returns to the start position and quarter scale captured in Start.
+        // Returns to the start position captured in Start, at quarter scale.
         transform.DOScale(new Vector3(0.25f, 0.25f, 1), 0.5f);
     }
 

@@ -30,7 +30,6 @@ public class Level048Putty : MonoBehaviour
         // The used wall is removed so it cannot be targeted again.
         entity.objects.Remove(wall);
         AudioManager.Instance.PlaySound("DragWoodLooped");
-        // GetUsedObject is called again after the removal, so this x may refer to another object.
         transform.DOMoveX(entity.GetUsedObject().position.x-0.5f, 0.8f).OnComplete(delegate()
         {
             transform.DOMove(entity.startPosition, 0.5f).OnComplete(delegate ()

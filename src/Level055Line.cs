@@ -2,8 +2,8 @@ using DG.Tweening;
 using UnityEngine;
 
 /// <summary>
-/// The point walks the wayPoints in cycles of three; every cycle's last two legs need the matching
-/// button press or the line restarts.
+/// The point walks the wayPoints in cycles of three legs; the matching button must be pressed during
+/// each cycle's first leg, or the line restarts when that leg ends.
 /// </summary>
 public class Level055Line : MonoBehaviour
 {
@@ -93,7 +93,7 @@ public class Level055Line : MonoBehaviour
 		legTime /= speed;
 
 		// Starting a cycle clears the flag for its direction, so the player must press again
-		// before the point reaches the second leg's end.
+		// before the point reaches the end of this first leg.
 		if(lineType == 1)
 		{
 			if(isLineUp == true)

@@ -26,10 +26,10 @@ public class Level090Bucket : MonoBehaviour
     {        
         startPos = transform.position;
         behaviour = GetComponent<SlideBehaviours>();
-        // The snowball positions are cached in Start, so the snowballs must not move before the
-        // bucket drops.
         behaviour.onTopSlide.AddAction(DropBucket);
 
+        // The snowball positions are cached in Start, so the snowballs must not move before the
+        // bucket drops.
         sb1Pos = snowball_1.transform.position;
         sb2Pos = snowball_2.transform.position;
         sb3Pos = snowball_3.transform.position;
@@ -38,10 +38,10 @@ public class Level090Bucket : MonoBehaviour
 
     void DropBucket()
     {
-        behaviour.enabled = false;
-        cover.SetActive(false);
         // Disabling the slide behaviour first stops a second top slide from starting another drop
         // while the tweens run.
+        behaviour.enabled = false;
+        cover.SetActive(false);
         transform.DORotate(new Vector3(0,0,180), 0.5f).SetEase(Ease.Linear);
         // The bucket lifts 0.5 units in 0.3s, then falls back to its starting height and releases
         // the balls.

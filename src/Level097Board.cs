@@ -27,7 +27,7 @@ public class Level097Board : TapBehaviour
     /// </summary>
     public void Deactivate()
     {
-        // Fetched here, as the board may never have been shown and its Start not have run.
+        // Fetched here, as the board may be switched off before it was ever shown.
         GetComponent<Collider2D>().enabled = false;
         enabled = false;
     }
